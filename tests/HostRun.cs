@@ -1,0 +1,24 @@
+using System.Diagnostics;
+
+namespace Tests;
+
+/// <summary>Starts the host as a user would, types the commands and returns what it printed.</summary>
+public sealed class HostRun : IDisposable
+{
+    public readonly string DataDir = Directory.CreateTempSubdirectory("card-battle-").FullName;
+
+    public string Run(params string[] commands) {
+        string host = typeof(Host.Program).Assembly.Location;
+        var start = new ProcessStartInfo("dotnet", $"\"{host}\" --data \"{DataDir}\" --seed 1") {
+            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
+        };
+        using Process p = Process.Start(start);
+        Task<string> output = p.StandardOutput.ReadToEndAsync();
+        foreach (string c in commands) p.StandardInput.WriteLine(c);
+        p.StandardInput.Close();
+        if (!p.WaitForExit(60_000)) { p.Kill(); throw new TimeoutException(output.Result); }
+        return output.Result;
+    }
+
+    public void Dispose() { Directory.Delete(DataDir, true); }
+}
