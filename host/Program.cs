@@ -94,7 +94,9 @@ namespace Host
                 if (go.GetComponent<Slider>() is Slider slider && slider.IsInteractable())
                     slider.value = float.Parse(value, CultureInfo.InvariantCulture);
                 else if (go.GetComponent<InputField>() is InputField field && field.IsInteractable()) {
+                    // Typing takes frames before the edit ends, so scripts see the text first.
                     field.text = value;
+                    Engine.Step();
                     field.onEndEdit.Invoke(value);
                 } else Console.WriteLine(go.name + " is not an interactable slider or input field");
                 return;

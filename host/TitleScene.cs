@@ -217,7 +217,9 @@ namespace Host
             GameObject confirm = Obj("Purchase Confirm Menu", shop, true).At(2000, 122);
             Txt("PurchaseText", confirm);
             Add<Shop>(shop);
-            Btn("ShopButton", null, () => { if (!shop.activeSelf) shop.SetActive(true); else get().OpenCloseShop(); });
+            // The first click activates the menu, whose Awake opens it; later clicks open and close it.
+            bool awoken = false;
+            Btn("ShopButton", null, () => { if (!awoken) { awoken = true; shop.SetActive(true); } else get().OpenCloseShop(); });
         }
     }
 }

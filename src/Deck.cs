@@ -972,21 +972,20 @@ public class Deck : MonoBehaviour {
                 if(hex.hexIndex == 3)
                     return;
             }
-            else if(hexPoints < 3){
-
-                foreach (Hex hexPoint in hexDeck)
-                {
-                    hexPoints = hexPoints + hexPoint.hexCost;
-                }
-
-                newHex.HexIndex(hexToAdd);
-
-                if(hexPoints + newHex.hexCost > 3)
-                    return;
-            }
-            else
-                hexes.Add(hexToAdd);
         }
+
+        hexPoints = 0;
+        foreach (Hex hexPoint in hexDeck)
+        {
+            hexPoints = hexPoints + hexPoint.hexCost;
+        }
+
+        newHex.HexIndex(hexToAdd);
+
+        if(hexPoints + newHex.hexCost > 3)
+            return;
+
+        hexes.Add(hexToAdd);
     }
 
     public void SortBy(string sort)

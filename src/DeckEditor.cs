@@ -70,6 +70,7 @@ public class DeckEditor : MonoBehaviour
         if(Data.data.deckNumber <= 0)
         {
             Data.data.deckNumber = 1;
+            Data.data.tauntNumber = 1;
             Data.data.Save();
         }
 

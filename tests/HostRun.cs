@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Tests;
 
@@ -18,6 +20,16 @@ public sealed class HostRun : IDisposable
         p.StandardInput.Close();
         if (!p.WaitForExit(60_000)) { p.Kill(); throw new TimeoutException(output.Result); }
         return output.Result;
+    }
+
+    /// <summary>Changes fields of the saved profile, as a long-played profile would hold them.</summary>
+    public void EditProfile(params (string field, object value)[] changes) {
+        string path = Path.Combine(DataDir, "playerInfo.dat");
+        object profile;
+        using (FileStream f = File.OpenRead(path)) profile = new BinaryFormatter().Deserialize(f);
+        foreach (var (field, value) in changes)
+            profile.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance).SetValue(profile, value);
+        using (FileStream f = File.Create(path)) new BinaryFormatter().Serialize(f, profile);
     }
 
     public void Dispose() { Directory.Delete(DataDir, true); }
