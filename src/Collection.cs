@@ -545,11 +545,11 @@ public class Collection : MonoBehaviour {
 	//Adds Cards to Deck
 	public void AddCard(int slotNumber){
 		FindObjectOfType<AudioManager> ().Play ("MenuConfirm");
-		deck.tempDeck.Clear ();
 		if (deck.deck.Count >= 40) {
 			deck.deckNumberText.color = Color.white;
 			return;
 		}
+		deck.tempDeck.Clear ();
 		deck.deckNumberText.color = new Color (251f / 255f, 103f / 255f, 103f / 255f);
 		if (slotNumber == 1) {
 			int temp = collectionSlot1.GetComponent<Card> ().cardIndex;
