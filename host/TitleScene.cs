@@ -37,7 +37,7 @@ namespace Host
             Txt("PublicText", null, "PUBLIC");
             Btn("RoomButton");
             Txt("RoomText", GameObject.Find("RoomButton"), "PUBLIC MATCH");
-            Field("InputFieldRoomName", null, "MatchText", "PlaceholderMatch", () => Net().Password());
+            Field("InputFieldRoomName", null, "MatchText", "PlaceholderMatch", () => Net().Password()).gameObject.OnSelect(() => Net().ClearText());
             Field("InputFieldIPAddress", null, "Text");
             Field("InputFieldPlayerName", null, "PlayerNameText");
             Btn("ButtonTraining", null, () => Get<DeckEditor>("Deck Editor").PromptTraining());

@@ -1,5 +1,5 @@
 // Stand-in for UNet's matchmaking service (UnityEngine.Networking.Match): the list of matches is kept in
-// this process's memory and each request is answered on a later frame. It reaches no address.
+// this process's memory and each request is answered some frames later. It reaches no address.
 using System.Collections.Generic;
 using System.Linq;
 using StandIn;
@@ -43,10 +43,19 @@ namespace UnityEngine.Networking.Match
         static ulong nextId = 1;
         static ushort nextNode = 1;
 
+        readonly List<MatchDesc> created = new List<MatchDesc>();
+
         public void SetProgramAppID(AppID appId) { }
 
+        // As the matchmaking service does when a host's connection goes away, its matches are dropped.
+        void OnDestroy() {
+            foreach (MatchDesc m in created)
+                if (Matches.Remove(m)) Debug.Log("[matchmaker] match removed: " + m.name);
+        }
+
         void Answer<T>(ResponseDelegate<T> callback, T response) {
-            Engine.Later(Engine.FrameTime, () => { if (this) callback(response); });
+            // A round trip to the service takes some frames; a matchmaker destroyed meanwhile gets no answer.
+            Engine.Later(0.1f, () => { if (this) callback(response); });
         }
 
         public void ListMatches(int startPageNumber, int resultPageSize, string matchNameFilter, ResponseDelegate<ListMatchResponse> callback) {
@@ -58,6 +67,7 @@ namespace UnityEngine.Networking.Match
         public void CreateMatch(CreateMatchRequest req, ResponseDelegate<CreateMatchResponse> callback) {
             var m = new MatchDesc { networkId = (NetworkID)nextId++, name = req.name, currentSize = 1, maxSize = (int)req.size, password = req.password ?? "" };
             Matches.Add(m);
+            created.Add(m);
             Debug.Log("[matchmaker] match created: " + m.name);
             Answer(callback, new CreateMatchResponse { success = true, networkId = m.networkId, nodeId = (NodeID)nextNode++ });
         }

@@ -96,11 +96,13 @@ namespace StandIn
         static void Kill(Object o) {
             if (o is GameObject go) {
                 foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject);
+                foreach (Component c in go.components.ToArray()) if (c is MonoBehaviour) Call(c, "OnDestroy");
                 foreach (Component c in go.components) c.destroyed = true;
                 go.destroyed = true;
                 Objects.Remove(go);
                 go.transform.parentTransform?.children.Remove(go.transform);
             } else if (o is Component c) {
+                if (c is MonoBehaviour) Call(c, "OnDestroy");
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
