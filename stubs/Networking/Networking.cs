@@ -58,9 +58,19 @@ namespace UnityEngine.Networking
         public void ClearAllDirtyBits() { dirty = 0; }
 
         /// <summary>Every client copy is this one: the named Rpc runs here.</summary>
-        protected void SendRPCInternal(NetworkWriter writer, int channelId, string rpcName) { Engine.Call(this, rpcName); }
+        protected void SendRPCInternal(NetworkWriter writer, int channelId, string rpcName) { Engine.Call(this, rpcName, Arguments(writer, rpcName)); }
         /// <summary>The server copy is this one: the named Command runs here.</summary>
-        protected void SendCommandInternal(NetworkWriter writer, int channelId, string cmdName) { Engine.Call(this, cmdName); }
+        protected void SendCommandInternal(NetworkWriter writer, int channelId, string cmdName) { Engine.Call(this, cmdName, Arguments(writer, cmdName)); }
+        object[] Arguments(NetworkWriter writer, string name) {
+            System.Reflection.MethodInfo m = Engine.FindMethod(GetType(), name);
+            if (m == null) return new object[0];
+            NetworkReader reader = new NetworkReader(writer);
+            reader.ReadInt16();
+            reader.ReadInt16();
+            reader.ReadPackedUInt32();
+            reader.ReadPackedUInt32();
+            return m.GetParameters().Select(p => reader.Read(p.ParameterType)).ToArray();
+        }
 
         public virtual bool OnSerialize(NetworkWriter writer, bool initialState) { return false; }
         public virtual void OnDeserialize(NetworkReader reader, bool initialState) { }
@@ -74,6 +84,11 @@ namespace UnityEngine.Networking
         public void Write(short value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(int value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(bool value) { bytes.Add(value ? (byte)1 : (byte)0); }
+        public void Write(string value) {
+            byte[] text = System.Text.Encoding.UTF8.GetBytes(value ?? "");
+            WritePackedUInt32((uint)text.Length);
+            bytes.AddRange(text);
+        }
         public void Write(NetworkInstanceId value) { WritePackedUInt32(value.Value); }
         public void WritePackedUInt32(uint value) {
             while (value >= 0x80) { bytes.Add((byte)(value | 0x80)); value >>= 7; }
@@ -89,6 +104,18 @@ namespace UnityEngine.Networking
         public NetworkReader(byte[] data) { this.data = data; }
         public NetworkReader(NetworkWriter writer) : this(writer.ToArray()) { }
         public bool ReadBoolean() { return data[at++] != 0; }
+        public short ReadInt16() { short value = BitConverter.ToInt16(data, at); at += 2; return value; }
+        internal object Read(Type type) {
+            if (type == typeof(string)) return ReadString();
+            if (type == typeof(bool)) return ReadBoolean();
+            return (int)ReadPackedUInt32();
+        }
+        public string ReadString() {
+            int length = (int)ReadPackedUInt32();
+            string value = System.Text.Encoding.UTF8.GetString(data, at, length);
+            at += length;
+            return value;
+        }
         public uint ReadPackedUInt32() {
             uint value = 0;
             for (int shift = 0; ; shift += 7) {

@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace MadCommons { }
+namespace MadCommons { public class MadDebug { } }
 
 public class EnergyBar : MonoBehaviour
 {

@@ -240,6 +240,7 @@ namespace UnityEngine
     {
         public Vector2 offset { get; set; }
         public bool isTrigger { get; set; } = true;
+        public virtual bool OverlapPoint(Vector2 point) { return false; }
     }
 
     /// <summary>An axis-aligned box; overlapping boxes fire OnTriggerEnter2D/Stay2D/Exit2D on both objects.</summary>
@@ -251,5 +252,9 @@ namespace UnityEngine
             return Math.Abs(a.x - b.x) * 2 < size.x + o.size.x && Math.Abs(a.y - b.y) * 2 < size.y + o.size.y;
         }
         Vector3 Centre() { return transform.position + transform.rotation * (Vector3)offset; }
+        public override bool OverlapPoint(Vector2 point) {
+            Vector3 c = Centre();
+            return Math.Abs(point.x - c.x) * 2 <= size.x && Math.Abs(point.y - c.y) * 2 <= size.y;
+        }
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InGameOptions : MonoBehaviour
+{
+    public bool menuToggle = true;
+}

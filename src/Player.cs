@@ -1,0 +1,703 @@
+/*
+ * A player on the battle grid. AssignPlayerID names the object "Player1" or "Player2" (player 2 faces
+ * -x). Movement walks the 3x6 grid of tiles "Tile 1".."Tile 18" (row r = (N-1)/6, column c = (N-1)%6+1),
+ * only onto tiles the player owns and can stand on. Health, EX meter, status, name and next card are
+ * SyncVars written on the server through the Network setters below.
+ */
+using System.Runtime.InteropServices;
+using UnityEngine;
+using UnityEngine.Networking;
+
+/// <summary>
+/// The five SyncVar fields below use dirty bits 1, 2, 4, 8 and 16 in declaration order. The Network
+/// setters, OnSerialize and OnDeserialize must all agree on that numbering.
+/// </summary>
+public class Player : NetworkBehaviour
+{
+    //0 until AssignPlayerID, then 1 or 2
+    public int playerID;
+
+    //"Tile N" the player stands on, and N
+    public string playerPosition;
+    public int panelNum;
+
+    //Tile 1..18 at index N-1
+    public Transform[] transforms;
+
+    [SyncVar]
+    public int pHP = 1000;
+
+    [SyncVar]
+    public int EXDamage;
+
+    [SyncVar]
+    public string playerStatus = "Normal";
+
+    [SyncVar]
+    public string playerName;
+
+    [SyncVar]
+    public int nextCard;
+
+    public bool moveEnabled;
+    public bool canAttack = true;
+    public float attackCooldown;
+    public bool canBeCountered;
+    public bool canAdvance;
+    public string taunt;
+
+    //Mods
+    public bool energyEfficiency;
+    public bool regenerator;
+    public bool superArmor;
+    public bool technician;
+
+    public Animator statusFX;
+    public BoxCollider2D playerHitBox;
+
+    public bool isDead;
+    public bool deathCounter = true;
+    public bool reset;
+    public bool isHit;
+
+    public string moveDirection;
+    public bool moveMash;
+
+    private static int kCmdCmdEXMeter = 2001;
+    private static int kCmdCmdPlayerName = 2002;
+    private static int kCmdCmdNextCard = 2003;
+    private static int kRpcRpcDamageAnimate = 2004;
+
+    void Start()
+    {
+        transforms = new Transform[18];
+        for (int i = 0; i < 18; i++)
+        {
+            GameObject tile = GameObject.Find("Tile " + (i + 1));
+            if (tile != null)
+            {
+                transforms[i] = tile.transform;
+            }
+        }
+
+        if (isServer)
+        {
+            NetworkpHP = 1000;
+            NetworkplayerStatus = "Normal";
+        }
+
+        if (isLocalPlayer && Data.data != null)
+        {
+            taunt = Data.data.currentTaunt;
+            CallCmdPlayerName(Data.data.playerName);
+        }
+    }
+
+    void Update()
+    {
+        attackCooldown += Time.deltaTime;
+
+        if (!isLocalPlayer)
+        {
+            return;
+        }
+
+        if (Input.GetKeyDown(KeyCode.UpArrow))
+        {
+            Move("up", "up");
+        }
+        if (Input.GetKeyDown(KeyCode.DownArrow))
+        {
+            Move("down", "down");
+        }
+        if (Input.GetKeyDown(KeyCode.LeftArrow))
+        {
+            Move(playerID == 1 ? "back" : "fwd", "null");
+        }
+        if (Input.GetKeyDown(KeyCode.RightArrow))
+        {
+            Move(playerID == 1 ? "fwd" : "back", "null");
+        }
+    }
+
+    void Move(string dir, string anim)
+    {
+        moveDirection = dir;
+        if (MoveCheck(dir))
+        {
+            MoveAnimate(anim);
+        }
+        Invoke("ResetMoveMash", 0.2f);
+        moveMash = true;
+    }
+
+    public void ResetMoveMash()
+    {
+        moveMash = false;
+    }
+
+    //Reached by SendMessage from the spawn triggers
+    public void AssignPlayerID(int id)
+    {
+        playerID = id;
+        name = "Player" + id;
+        if (id == 2)
+        {
+            transform.rotation = Quaternion.Euler(0, 180, 0);
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D coll)
+    {
+        TileCheck(coll);
+    }
+
+    void OnTriggerStay2D(Collider2D coll)
+    {
+        TileCheck(coll);
+    }
+
+    void TileCheck(Collider2D coll)
+    {
+        Tile tile = coll.GetComponent<Tile>();
+        if (tile != null && coll.OverlapPoint(transform.position))
+        {
+            playerPosition = coll.name;
+            panelNum = tile.tileID;
+        }
+    }
+
+    //Tile number in that direction from tile n, 0 when off the board
+    int TargetTile(int n, string dir)
+    {
+        if (n < 1 || n > 18)
+        {
+            return 0;
+        }
+        int r = (n - 1) / 6;
+        int c = (n - 1) % 6 + 1;
+        int fwd = playerID == 2 ? -1 : 1;
+        switch (dir)
+        {
+            case "up":
+                return r > 0 ? n - 6 : 0;
+            case "down":
+                return r < 2 ? n + 6 : 0;
+            case "fwd":
+                c += fwd;
+                break;
+            case "back":
+                c -= fwd;
+                break;
+            default:
+                return 0;
+        }
+        if (c < 1 || c > 6)
+        {
+            return 0;
+        }
+        return r * 6 + c;
+    }
+
+    //True when tile n exists, is moveable, is this player's and has no opponent on it
+    bool Standable(int n)
+    {
+        if (n < 1 || n > 18)
+        {
+            return false;
+        }
+        GameObject tileObject = GameObject.Find("Tile " + n);
+        if (tileObject == null)
+        {
+            return false;
+        }
+        Tile tile = tileObject.GetComponent<Tile>();
+        if (tile == null || !tile.moveable || tile.playerTile != playerID)
+        {
+            return false;
+        }
+        GameObject opponent = GameObject.Find("Player" + (playerID == 1 ? 2 : 1));
+        if (opponent != null && opponent.GetComponent<Player>().playerPosition == "Tile " + n)
+        {
+            return false;
+        }
+        return true;
+    }
+
+    int CurrentTile()
+    {
+        if (playerPosition != null && playerPosition.StartsWith("Tile "))
+        {
+            int n;
+            if (int.TryParse(playerPosition.Substring(5), out n))
+            {
+                return n;
+            }
+        }
+        return panelNum;
+    }
+
+    public bool MoveCheck(string dir)
+    {
+        if (!moveEnabled || moveMash || isDead || playerStatus == "Stun")
+        {
+            return false;
+        }
+        GameObject bar = GameObject.Find("Turn Bar");
+        if (bar != null && bar.GetComponent<TurnBar>().gamePaused)
+        {
+            return false;
+        }
+        return Standable(TargetTile(CurrentTile(), dir));
+    }
+
+    public void MoveAnimate(string anim)
+    {
+        int target = TargetTile(CurrentTile(), moveDirection);
+        if (target != 0)
+        {
+            MoveTo(target);
+        }
+        if (anim != "null")
+        {
+            GetComponent<Animator>().SetTrigger(anim);
+        }
+    }
+
+    void MoveTo(int n)
+    {
+        if (transforms != null && transforms.Length >= n && transforms[n - 1] != null)
+        {
+            Vector3 tilePosition = transforms[n - 1].position;
+            transform.position = new Vector2(tilePosition.x, tilePosition.y);
+        }
+        playerPosition = "Tile " + n;
+        panelNum = n;
+    }
+
+    //n > 0 pushes n columns back, n < 0 pulls forward
+    public void KnockBack(int n)
+    {
+        if (!isLocalPlayer || isDead || n == 0)
+        {
+            return;
+        }
+        int tile = CurrentTile();
+        if (n > 0)
+        {
+            int target = tile;
+            for (int i = 0; i < n && TargetTile(target, "back") != 0; i++)
+            {
+                target = TargetTile(target, "back");
+            }
+            while (!Standable(target) && TargetTile(target, "back") != 0)
+            {
+                target = TargetTile(target, "back");
+            }
+            if (target != tile && Standable(target))
+            {
+                MoveTo(target);
+            }
+        }
+        else
+        {
+            int target = tile;
+            for (int i = 0; i < -n && Standable(TargetTile(target, "fwd")); i++)
+            {
+                target = TargetTile(target, "fwd");
+            }
+            if (target != tile)
+            {
+                MoveTo(target);
+            }
+        }
+    }
+
+    public void Damage(int amount, int hitType)
+    {
+        if (!isServer)
+        {
+            return;
+        }
+        if (amount > 0)
+        {
+            NetworkpHP = pHP - amount < 0 ? 0 : pHP - amount;
+            NetworkEXDamage = EXDamage + amount;
+            if (hitType >= 1 && !(superArmor && hitType == 1 && !moveEnabled))
+            {
+                CallRpcDamageAnimate(hitType);
+            }
+        }
+        else if (amount < 0 && playerStatus != "Burn")
+        {
+            int heal = pHP - amount > 1000 ? 1000 - pHP : -amount;
+            NetworkpHP = pHP + heal;
+            NetworkEXDamage = EXDamage - heal < 0 ? 0 : EXDamage - heal;
+        }
+        CmdEXMeter(0);
+    }
+
+    [ClientRpc]
+    public void RpcDamageAnimate(int t)
+    {
+        Animator animator = GetComponent<Animator>();
+        if (t == 1 || t == 2)
+        {
+            isHit = true;
+            moveEnabled = false;
+            canAttack = false;
+            if (animator != null)
+            {
+                animator.SetTrigger(t == 1 ? "hit" : "heavy");
+            }
+        }
+        if (t == 3)
+        {
+            isHit = false;
+            if (animator != null)
+            {
+                animator.SetTrigger("idle");
+            }
+        }
+    }
+
+    [Command]
+    public void CmdEXMeter(int d)
+    {
+        int meter = EXDamage + d;
+        NetworkEXDamage = meter < 0 ? 0 : meter > 300 ? 300 : meter;
+        if (EXDamage >= 300 && playerStatus == "Normal")
+        {
+            Status("EX");
+        }
+        else if (EXDamage < 300 && playerStatus == "EX")
+        {
+            Status("Normal");
+        }
+    }
+
+    public void Status(string s)
+    {
+        if (!isServer)
+        {
+            return;
+        }
+        NetworkplayerStatus = s;
+        Status status = FindObjectOfType<Status>();
+        if (status != null)
+        {
+            status.RpcStatusUpdate(s, playerID);
+        }
+    }
+
+    public void Mod(int id, int arg)
+    {
+        switch (id)
+        {
+            case 1:
+                energyEfficiency = true;
+                break;
+            case 2:
+                regenerator = true;
+                break;
+            case 3:
+                superArmor = true;
+                break;
+            case 4:
+                technician = true;
+                break;
+            case -2:
+                energyEfficiency = false;
+                regenerator = false;
+                superArmor = false;
+                technician = false;
+                break;
+        }
+    }
+
+    public void FocusSelf()
+    {
+        if (isLocalPlayer)
+        {
+            GetComponent<FocusTime>().FocusSelf();
+        }
+    }
+
+    public void ResetFocus()
+    {
+        FocusTime focusTime = GetComponent<FocusTime>();
+        if (Chronos.Timekeeper.instance != null)
+        {
+            Chronos.Timekeeper.instance.Clock("Player" + playerID).localTimeScale = 1;
+        }
+        if (playerID == 1)
+        {
+            focusTime.p1Focused = false;
+        }
+        if (playerID == 2)
+        {
+            focusTime.p2Focused = false;
+        }
+        focusTime.isFocused = false;
+        focusTime.focusDuration = 0;
+        if (isServer)
+        {
+            focusTime.RpcResetFocus(playerID);
+        }
+    }
+
+    public void NextCard(int card)
+    {
+        if (isLocalPlayer)
+        {
+            CallCmdNextCard(card);
+        }
+    }
+
+    [Command]
+    public void CmdNextCard(int card)
+    {
+        NetworknextCard = card;
+    }
+
+    [Command]
+    public void CmdPlayerName(string n)
+    {
+        NetworkplayerName = n;
+    }
+
+    public void ForceAttack()
+    {
+        if (isLocalPlayer)
+        {
+            GetComponent<AttackList>().InitCardAttack();
+        }
+    }
+
+    public int NetworkpHP
+    {
+        get
+        {
+            return pHP;
+        }
+        [param: In]
+        set
+        {
+            SetSyncVar(value, ref pHP, 1);
+        }
+    }
+
+    public int NetworkEXDamage
+    {
+        get
+        {
+            return EXDamage;
+        }
+        [param: In]
+        set
+        {
+            SetSyncVar(value, ref EXDamage, 2);
+        }
+    }
+
+    public string NetworkplayerStatus
+    {
+        get
+        {
+            return playerStatus;
+        }
+        [param: In]
+        set
+        {
+            SetSyncVar(value, ref playerStatus, 4);
+        }
+    }
+
+    public string NetworkplayerName
+    {
+        get
+        {
+            return playerName;
+        }
+        [param: In]
+        set
+        {
+            SetSyncVar(value, ref playerName, 8);
+        }
+    }
+
+    public int NetworknextCard
+    {
+        get
+        {
+            return nextCard;
+        }
+        [param: In]
+        set
+        {
+            SetSyncVar(value, ref nextCard, 16);
+        }
+    }
+
+    public void CallCmdEXMeter(int d)
+    {
+        if (isServer)
+        {
+            CmdEXMeter(d);
+            return;
+        }
+        NetworkWriter networkWriter = new NetworkWriter();
+        networkWriter.Write((short)0);
+        networkWriter.Write((short)5);
+        networkWriter.WritePackedUInt32((uint)kCmdCmdEXMeter);
+        networkWriter.Write(GetComponent<NetworkIdentity>().netId);
+        networkWriter.WritePackedUInt32((uint)d);
+        SendCommandInternal(networkWriter, 0, "CmdEXMeter");
+    }
+
+    public void CallCmdPlayerName(string n)
+    {
+        if (isServer)
+        {
+            CmdPlayerName(n);
+            return;
+        }
+        NetworkWriter networkWriter = new NetworkWriter();
+        networkWriter.Write((short)0);
+        networkWriter.Write((short)5);
+        networkWriter.WritePackedUInt32((uint)kCmdCmdPlayerName);
+        networkWriter.Write(GetComponent<NetworkIdentity>().netId);
+        networkWriter.Write(n);
+        SendCommandInternal(networkWriter, 0, "CmdPlayerName");
+    }
+
+    public void CallCmdNextCard(int card)
+    {
+        if (isServer)
+        {
+            CmdNextCard(card);
+            return;
+        }
+        NetworkWriter networkWriter = new NetworkWriter();
+        networkWriter.Write((short)0);
+        networkWriter.Write((short)5);
+        networkWriter.WritePackedUInt32((uint)kCmdCmdNextCard);
+        networkWriter.Write(GetComponent<NetworkIdentity>().netId);
+        networkWriter.WritePackedUInt32((uint)card);
+        SendCommandInternal(networkWriter, 0, "CmdNextCard");
+    }
+
+    public void CallRpcDamageAnimate(int t)
+    {
+        if (!NetworkServer.active)
+        {
+            Debug.LogError("RPC Function RpcDamageAnimate called on client.");
+            return;
+        }
+        NetworkWriter networkWriter = new NetworkWriter();
+        networkWriter.Write((short)0);
+        networkWriter.Write((short)2);
+        networkWriter.WritePackedUInt32((uint)kRpcRpcDamageAnimate);
+        networkWriter.Write(GetComponent<NetworkIdentity>().netId);
+        networkWriter.WritePackedUInt32((uint)t);
+        SendRPCInternal(networkWriter, 0, "RpcDamageAnimate");
+    }
+
+    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
+    {
+        if (forceAll)
+        {
+            writer.WritePackedUInt32((uint)pHP);
+            writer.WritePackedUInt32((uint)EXDamage);
+            writer.Write(playerStatus);
+            writer.Write(playerName);
+            writer.WritePackedUInt32((uint)nextCard);
+            return true;
+        }
+        bool flag = false;
+        if ((base.syncVarDirtyBits & 1u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.WritePackedUInt32((uint)pHP);
+        }
+        if ((base.syncVarDirtyBits & 2u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.WritePackedUInt32((uint)EXDamage);
+        }
+        if ((base.syncVarDirtyBits & 4u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(playerStatus);
+        }
+        if ((base.syncVarDirtyBits & 8u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(playerName);
+        }
+        if ((base.syncVarDirtyBits & 16u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.WritePackedUInt32((uint)nextCard);
+        }
+        if (!flag)
+        {
+            writer.WritePackedUInt32(base.syncVarDirtyBits);
+        }
+        return flag;
+    }
+
+    public override void OnDeserialize(NetworkReader reader, bool initialState)
+    {
+        if (initialState)
+        {
+            pHP = (int)reader.ReadPackedUInt32();
+            EXDamage = (int)reader.ReadPackedUInt32();
+            playerStatus = reader.ReadString();
+            playerName = reader.ReadString();
+            nextCard = (int)reader.ReadPackedUInt32();
+            return;
+        }
+        int num = (int)reader.ReadPackedUInt32();
+        if ((num & 1) != 0)
+        {
+            pHP = (int)reader.ReadPackedUInt32();
+        }
+        if ((num & 2) != 0)
+        {
+            EXDamage = (int)reader.ReadPackedUInt32();
+        }
+        if ((num & 4) != 0)
+        {
+            playerStatus = reader.ReadString();
+        }
+        if ((num & 8) != 0)
+        {
+            playerName = reader.ReadString();
+        }
+        if ((num & 16) != 0)
+        {
+            nextCard = (int)reader.ReadPackedUInt32();
+        }
+    }
+}
