@@ -63,6 +63,12 @@ public class Player : NetworkBehaviour
     public string moveDirection;
     public bool moveMash;
 
+    TurnBar turnBar;
+    //Seconds left of a timed status, and of the regenerator's second
+    float statusTime;
+    float regenTime;
+    string lastStatus = "Normal";
+
     private static int kCmdCmdEXMeter = 2001;
     private static int kCmdCmdPlayerName = 2002;
     private static int kCmdCmdNextCard = 2003;
@@ -79,6 +85,8 @@ public class Player : NetworkBehaviour
                 transforms[i] = tile.transform;
             }
         }
+
+        turnBar = GameObject.Find("Turn Bar").GetComponent<TurnBar>();
 
         if (isServer)
         {
@@ -97,10 +105,54 @@ public class Player : NetworkBehaviour
     {
         attackCooldown += Time.deltaTime;
 
+        if (reset)
+        {
+            statusTime = 0;
+            regenTime = 0;
+            isHit = false;
+            moveMash = false;
+            canAttack = true;
+            if (pHP > 0)
+            {
+                reset = false;
+            }
+        }
+        else
+        {
+            DeathCheck();
+        }
+        if (isHit && moveEnabled)
+        {
+            isHit = false;
+        }
+
+        //Entering Stun stops the player, leaving it frees them
+        if (playerStatus != lastStatus)
+        {
+            if (playerStatus == "Stun")
+            {
+                moveEnabled = false;
+                canAttack = false;
+            }
+            else if (lastStatus == "Stun" && !isDead)
+            {
+                moveEnabled = true;
+                canAttack = true;
+            }
+            lastStatus = playerStatus;
+        }
+
+        if (isServer && !isDead && !turnBar.gamePaused)
+        {
+            Timers();
+        }
+
         if (!isLocalPlayer)
         {
             return;
         }
+
+        CheckAdvance();
 
         if (Input.GetKeyDown(KeyCode.UpArrow))
         {
@@ -129,6 +181,95 @@ public class Player : NetworkBehaviour
         }
         Invoke("ResetMoveMash", 0.2f);
         moveMash = true;
+    }
+
+    //Server: the timed status runs out in unpaused seconds, Burn takes 5 HP a second, Regenerator heals 5 HP a second
+    void Timers()
+    {
+        if (statusTime > 0)
+        {
+            float before = statusTime;
+            statusTime -= Time.deltaTime;
+            if (playerStatus == "Burn" && (int)before != (int)statusTime)
+            {
+                Damage(5, 0);
+            }
+            if (statusTime <= 0)
+            {
+                Status(EXDamage >= 300 ? "EX" : "Normal");
+            }
+        }
+        if (regenerator)
+        {
+            regenTime += Time.deltaTime;
+            if (regenTime >= 1)
+            {
+                regenTime -= 1;
+                Damage(-5, -1);
+            }
+        }
+    }
+
+    void DeathCheck()
+    {
+        if (pHP <= 0 && !isDead)
+        {
+            isDead = true;
+            moveEnabled = false;
+            canAttack = false;
+            playerHitBox.enabled = false;
+            GetComponent<Animator>().SetTrigger("death");
+        }
+        else if (pHP > 0 && isDead)
+        {
+            isDead = false;
+        }
+
+        //The server counts the opponent's win once
+        if (isServer && isDead && deathCounter)
+        {
+            deathCounter = false;
+            VS vs = GameObject.Find("VS").GetComponent<VS>();
+            if (playerID == 1)
+            {
+                vs.Networkp2Wins = vs.p2Wins + 1;
+            }
+            else
+            {
+                vs.Networkp1Wins = vs.p1Wins + 1;
+            }
+            if (vs.p1Wins >= 2 || vs.p2Wins >= 2)
+            {
+                vs.Networkwinner = true;
+            }
+        }
+    }
+
+    //Sunder reaches the tile past this player's run of own tiles from their edge, within columns 2-5
+    void CheckAdvance()
+    {
+        int n = CurrentTile();
+        canAdvance = false;
+        if (n < 1 || n > 18)
+        {
+            return;
+        }
+        int row = (n - 1) / 6 * 6;
+        int first = playerID == 2 ? 6 : 1;
+        int step = playerID == 2 ? -1 : 1;
+        int c = first;
+        while (c >= 1 && c <= 6 && GameObject.Find("Tile " + (row + c)).GetComponent<Tile>().playerTile == playerID)
+        {
+            c += step;
+        }
+        Player opponent = Opponent();
+        canAdvance = c != first && c >= 2 && c <= 5 && (opponent == null || opponent.playerPosition != "Tile " + (row + c));
+    }
+
+    Player Opponent()
+    {
+        GameObject opponent = GameObject.Find("Player" + (playerID == 1 ? 2 : 1));
+        return opponent == null ? null : opponent.GetComponent<Player>();
     }
 
     public void ResetMoveMash()
@@ -216,12 +357,8 @@ public class Player : NetworkBehaviour
         {
             return false;
         }
-        GameObject opponent = GameObject.Find("Player" + (playerID == 1 ? 2 : 1));
-        if (opponent != null && opponent.GetComponent<Player>().playerPosition == "Tile " + n)
-        {
-            return false;
-        }
-        return true;
+        Player opponent = Opponent();
+        return opponent == null || opponent.playerPosition != "Tile " + n;
     }
 
     int CurrentTile()
@@ -239,12 +376,7 @@ public class Player : NetworkBehaviour
 
     public bool MoveCheck(string dir)
     {
-        if (!moveEnabled || moveMash || isDead || playerStatus == "Stun")
-        {
-            return false;
-        }
-        GameObject bar = GameObject.Find("Turn Bar");
-        if (bar != null && bar.GetComponent<TurnBar>().gamePaused)
+        if (!moveEnabled || moveMash || isDead || playerStatus == "Stun" || turnBar.gamePaused)
         {
             return false;
         }
@@ -278,7 +410,8 @@ public class Player : NetworkBehaviour
     //n > 0 pushes n columns back, n < 0 pulls forward
     public void KnockBack(int n)
     {
-        if (!isLocalPlayer || isDead || n == 0)
+        //The owner moves itself; a bot's owner is the server
+        if (!hasAuthority || isDead || n == 0)
         {
             return;
         }
@@ -364,6 +497,10 @@ public class Player : NetworkBehaviour
     [Command]
     public void CmdEXMeter(int d)
     {
+        if (!isServer)
+        {
+            return;
+        }
         int meter = EXDamage + d;
         NetworkEXDamage = meter < 0 ? 0 : meter > 300 ? 300 : meter;
         if (EXDamage >= 300 && playerStatus == "Normal")
@@ -383,6 +520,7 @@ public class Player : NetworkBehaviour
             return;
         }
         NetworkplayerStatus = s;
+        statusTime = s == "Stun" ? 2 : s == "Iced" ? 4 : s == "Burn" ? 10 : 0;
         Status status = FindObjectOfType<Status>();
         if (status != null)
         {
@@ -417,7 +555,7 @@ public class Player : NetworkBehaviour
 
     public void FocusSelf()
     {
-        if (isLocalPlayer)
+        if (isLocalPlayer && !GetComponent<FocusTime>().isFocused)
         {
             GetComponent<FocusTime>().FocusSelf();
         }
