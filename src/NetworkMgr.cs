@@ -147,6 +147,7 @@ public class NetworkMgr : NetworkManager {
 			StopClient();
 			StopServer();
 			localGame = false;
+			botMatch = false;
 		} else {
 			if (state == NetworkCtrlState.HOSTING || state == NetworkCtrlState.JOINING) {
 				state = NetworkCtrlState.TRYING_TO_DC;
@@ -453,6 +454,10 @@ public class NetworkMgr : NetworkManager {
 			player = (GameObject)Instantiate(playerObjectPrefab, new Vector3(-78, -22, 0), Quaternion.identity);
 			NetworkServer.AddPlayerForConnection(conn, player, playerControllerId);
 			player1 = true;
+			if (botMatch) { // the bot: a server object with no owner connection
+				NetworkServer.Spawn((GameObject)Instantiate(playerPrefab, new Vector3(78, -22, 0), Quaternion.identity));
+				player2 = true;
+			}
 		}
 		else if (player2 == false) {
 			player = (GameObject)Instantiate(playerPrefab, new Vector3(78, -22, 0), Quaternion.identity);
@@ -469,6 +474,7 @@ public class NetworkMgr : NetworkManager {
 		player1 = false;
 		player2 = false;
 		localGame = false;
+		botMatch = false;
 		onDC(); // call onDC so Data.data.gamemode is set to "Normal"
 	}
 
@@ -476,6 +482,7 @@ public class NetworkMgr : NetworkManager {
 		player1 = false;
 		player2 = false;
 		localGame = false;
+		botMatch = false;
 		StopMatchMaker ();
 	}
 

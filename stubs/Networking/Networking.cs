@@ -137,6 +137,10 @@ namespace UnityEngine.Networking
             conn.players.Add(player);
             return true;
         }
+        /// <summary>A server object with no owner: in one process it is already on every client.</summary>
+        public static void Spawn(GameObject obj) {
+            if (obj.GetComponent<NetworkIdentity>() == null) obj.AddComponent<NetworkIdentity>();
+        }
     }
 
     public static class ClientScene
