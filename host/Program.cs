@@ -27,6 +27,7 @@ namespace Host
             Engine.DataPath = data;
 
             Engine.RegisterScene("Title", TitleScene.Build);
+            Engine.RegisterScene("Battle", BattleScene.Build);
             Prefabs.Register();
             Engine.LoadScene(0);
             Engine.Step();
