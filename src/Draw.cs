@@ -247,7 +247,7 @@ public class Draw : MonoBehaviour {
         hCard = null;
 
         // Cards Drawn
-        if (drawNumber > 0 && drawCardDestroy.Count > drawNumber) {
+        if (drawNumber >= 0 && drawCardDestroy.Count > drawNumber) {
             hCard = drawCardDestroy[drawNumber];
         }
 

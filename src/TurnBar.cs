@@ -1,6 +1,9 @@
 /*
- * The turn bar in the battle scene ("Turn Bar"). Declares the members the battle scripts use; the turn
- * cycle (timer, Drive, Run) comes with the battle's issues.
+ * The turn bar in the battle scene ("Turn Bar"). The server fills the bar while the game runs; when it
+ * is full the Disk Drive may be opened once (OpenDrive), which pauses the game on every client, adds
+ * fuel and draws cards. Collect, Manage and Discard spend fuel in the Drive; Run marks the local player
+ * ready, and once both are ready the Ready animation starts the next turn (Ready.ReadyCall ->
+ * RpcRoundStart).
  */
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -51,6 +54,39 @@ public class TurnBar : NetworkBehaviour
     public bool editCards;
     public int collectCard;
 
+    //Serialized: seconds to fill the bar and fuel added at each Drive opening
+    public float turnLength = 15f;
+    public int fuelPerTurn = 10;
+
+    //The CMD Prompt panel, shown while the Drive is open
+    public GameObject cmdPrompt;
+
+    public Draw draw;
+    float turnSpeed = 1f;
+
+    void Start()
+    {
+        draw = GameObject.Find("Disk Drive").GetComponent<Draw>();
+    }
+
+    void Update()
+    {
+        //The server fills the bar; when full the Drive can be opened and the bar holds
+        if (isServer && !gamePaused && turnNumberInt > 0 && turnTimer < turnLength)
+        {
+            NetworkturnTimer = turnTimer + Time.deltaTime * turnSpeed;
+            if (turnTimer >= turnLength)
+            {
+                NetworkturnTimer = turnLength;
+                NetworkdriveEnabled = true;
+                NetworkdriveCount = 1;
+            }
+            NetworktimeConverted = turnTimer / turnLength;
+        }
+
+        turnTimeLimit.SetValueF(timeConverted);
+    }
+
     public void ResetCollect()
     {
         collectCard = 0;
@@ -59,13 +95,129 @@ public class TurnBar : NetworkBehaviour
     [ClientRpc]
     public void RpcRoundStart()
     {
+        gamePaused = false;
+        editCards = false;
+        manageBool = false;
+        discardBool = false;
+        manageCheck.enabled = false;
+        discardCheck.enabled = false;
+        cmdPrompt.SetActive(false);
+        turnSpeed = 1f;
 
+        //The turn that starts now
+        turnNumber.text = (turnNumberInt + 1).ToString();
+        if (turnNumberInt + 1 >= 15)
+            turnNumber.color = new Color(1, 0, 0, 1);
+
+        draw.ShowHand();
+
+        if (isServer)
+        {
+            NetworkturnNumberInt = turnNumberInt + 1;
+            NetworkturnTimer = 0;
+            NetworktimeConverted = 0;
+        }
     }
 
     [ClientRpc]
     public void RpcTurnSpeed(float speed)
     {
+        turnSpeed = speed;
+    }
 
+    //Opens the Disk Drive (CMD Prompt) for both players
+    public void OpenDrive()
+    {
+        CmdOpenDrive();
+    }
+
+    [Command]
+    public void CmdOpenDrive()
+    {
+        if (driveEnabled && driveCount > 0 && !gamePaused)
+        {
+            NetworkdriveCount = driveCount - 1;
+            NetworkdriveEnabled = false;
+            RpcOpenDrive();
+        }
+    }
+
+    [ClientRpc]
+    public void RpcOpenDrive()
+    {
+        gamePaused = true;
+        editCards = true;
+        fuel = fuel + fuelPerTurn;
+        if (fuel > 30)
+            fuel = 30;
+        manageButton.interactable = true;
+        discardButton.interactable = true;
+
+        draw.activeCards = 5 + collectCard;
+        draw.DrawCard();
+        cmdPrompt.SetActive(true);
+
+        if (Data.data.gamemode == "Tutorial")
+            GameObject.Find("Battle Menu").GetComponent<Tutorial>().space = true;
+    }
+
+    //Spend 3 Fuel to unlock one card slot
+    public void Collect()
+    {
+        if (fuel >= 3 && collectCard < 5)
+        {
+            fuel = fuel - 3;
+            collectCard++;
+            draw.DisplayDraw();
+        }
+    }
+
+    //Arms or disarms Manage; Draw.ManageTrigger spends it
+    public void Manage()
+    {
+        if (fuel >= 2)
+        {
+            manageBool = !manageBool;
+            discardBool = false;
+            manageCheck.enabled = manageBool;
+            discardCheck.enabled = false;
+        }
+    }
+
+    //Arms or disarms Discard; Draw.DiscardTrigger spends it
+    public void Discard()
+    {
+        discardBool = !discardBool;
+        manageBool = false;
+        discardCheck.enabled = discardBool;
+        manageCheck.enabled = false;
+    }
+
+    //Closes the local player's card editing and tells the server it is ready
+    public void Run()
+    {
+        if (!editCards)
+            return;
+
+        editCards = false;
+        if (Data.data.gamemode == "Tutorial")
+            GameObject.Find("Battle Menu").GetComponent<Tutorial>().run = true;
+
+        CmdReady(draw.player.playerID);
+    }
+
+    [Command]
+    public void CmdReady(int playerID)
+    {
+        if (playerID == 1)
+            Networkp1ready = true;
+        else
+            Networkp2ready = true;
+
+        //The Training and Tutorial bot is always ready
+        bool botReady = Data.data.gamemode == "Training" || Data.data.gamemode == "Tutorial";
+        if (p1ready && (p2ready || botReady))
+            FindObjectOfType<Ready>().AnimateReady();
     }
 
     public bool Networkp1ready
@@ -156,6 +308,134 @@ public class TurnBar : NetworkBehaviour
         set
         {
             SetSyncVar(value, ref driveCount, 64);
+        }
+    }
+
+    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
+    {
+        if (forceAll)
+        {
+            writer.Write(p1ready);
+            writer.Write(p2ready);
+            writer.Write(turnTimer);
+            writer.WritePackedUInt32((uint)turnNumberInt);
+            writer.Write(timeConverted);
+            writer.Write(driveEnabled);
+            writer.WritePackedUInt32((uint)driveCount);
+            return true;
+        }
+        bool flag = false;
+        if ((base.syncVarDirtyBits & 1u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(p1ready);
+        }
+        if ((base.syncVarDirtyBits & 2u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(p2ready);
+        }
+        if ((base.syncVarDirtyBits & 4u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(turnTimer);
+        }
+        if ((base.syncVarDirtyBits & 8u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.WritePackedUInt32((uint)turnNumberInt);
+        }
+        if ((base.syncVarDirtyBits & 16u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(timeConverted);
+        }
+        if ((base.syncVarDirtyBits & 32u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.Write(driveEnabled);
+        }
+        if ((base.syncVarDirtyBits & 64u) != 0u)
+        {
+            if (!flag)
+            {
+                writer.WritePackedUInt32(base.syncVarDirtyBits);
+                flag = true;
+            }
+            writer.WritePackedUInt32((uint)driveCount);
+        }
+        if (!flag)
+        {
+            writer.WritePackedUInt32(base.syncVarDirtyBits);
+        }
+        return flag;
+    }
+
+    public override void OnDeserialize(NetworkReader reader, bool initialState)
+    {
+        if (initialState)
+        {
+            p1ready = reader.ReadBoolean();
+            p2ready = reader.ReadBoolean();
+            turnTimer = reader.ReadSingle();
+            turnNumberInt = (int)reader.ReadPackedUInt32();
+            timeConverted = reader.ReadSingle();
+            driveEnabled = reader.ReadBoolean();
+            driveCount = (int)reader.ReadPackedUInt32();
+            return;
+        }
+        int num = (int)reader.ReadPackedUInt32();
+        if ((num & 1) != 0)
+        {
+            p1ready = reader.ReadBoolean();
+        }
+        if ((num & 2) != 0)
+        {
+            p2ready = reader.ReadBoolean();
+        }
+        if ((num & 4) != 0)
+        {
+            turnTimer = reader.ReadSingle();
+        }
+        if ((num & 8) != 0)
+        {
+            turnNumberInt = (int)reader.ReadPackedUInt32();
+        }
+        if ((num & 16) != 0)
+        {
+            timeConverted = reader.ReadSingle();
+        }
+        if ((num & 32) != 0)
+        {
+            driveEnabled = reader.ReadBoolean();
+        }
+        if ((num & 64) != 0)
+        {
+            driveCount = (int)reader.ReadPackedUInt32();
         }
     }
 }

@@ -84,6 +84,7 @@ namespace UnityEngine.Networking
         public void Write(short value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(int value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(bool value) { bytes.Add(value ? (byte)1 : (byte)0); }
+        public void Write(float value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(string value) {
             byte[] text = System.Text.Encoding.UTF8.GetBytes(value ?? "");
             WritePackedUInt32((uint)text.Length);
@@ -105,6 +106,7 @@ namespace UnityEngine.Networking
         public NetworkReader(NetworkWriter writer) : this(writer.ToArray()) { }
         public bool ReadBoolean() { return data[at++] != 0; }
         public short ReadInt16() { short value = BitConverter.ToInt16(data, at); at += 2; return value; }
+        public float ReadSingle() { float value = BitConverter.ToSingle(data, at); at += 4; return value; }
         internal object Read(Type type) {
             if (type == typeof(string)) return ReadString();
             if (type == typeof(bool)) return ReadBoolean();
