@@ -70,7 +70,7 @@ public partial class AttackList : NetworkBehaviour {
 
     [ClientRpc]
     public void RpcFlamewreath() {
-        StartCoroutine("Flamewreath");
+        StartCoroutine("ExampleB");
     }
 
     IEnumerator Flamewreath() {
