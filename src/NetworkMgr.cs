@@ -281,8 +281,10 @@ public class NetworkMgr : NetworkManager {
 
 	public override void OnClientDisconnect(NetworkConnection conn) {
 		Debug.Log("OnClientDisconnect");
+		VS vs = FindObjectOfType<VS>();
 		if (state == NetworkCtrlState.JOINING || state == NetworkCtrlState.JOINED || state == NetworkCtrlState.PLAYING_AS_CLIENT) {
 			chState(NetworkCtrlState.REJOINING_NEW_GAME);
+			if (vs != null)
 				if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
@@ -291,6 +293,7 @@ public class NetworkMgr : NetworkManager {
 			} 
 			onDC();
 		}
+		if (vs != null)
 		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;
@@ -308,8 +311,10 @@ public class NetworkMgr : NetworkManager {
 	}
 	public override void OnServerDisconnect(NetworkConnection conn) {
 		Debug.Log("A client has disconnected.");
+		VS vs = FindObjectOfType<VS>();
 		if (state == NetworkCtrlState.PLAYING_AS_HOST) {
 			chState(NetworkCtrlState.CLIENT_DISCONNECTED_IN_GAME);
+			if (vs != null)
 			if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
@@ -318,6 +323,7 @@ public class NetworkMgr : NetworkManager {
 			} 
 			onDC();
 		}
+		if (vs != null)
 		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;

@@ -61,11 +61,9 @@ public class Tutorial : MonoBehaviour {
 			player1 = GameObject.Find ("Player1").GetComponent<Player> ();
 		}
 		if (player2 == null) {
-			if (Data.data.gamemode == "Tutorial") {
 				if (GameObject.Find ("Player2") != null) {
 					player2 = GameObject.Find ("Player2").GetComponent<Player> ();
 				}
-			} 
 		}
 
 		if (Data.data.gamemode != "Tutorial") {

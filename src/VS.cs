@@ -2,8 +2,9 @@ using System.Runtime.InteropServices;
 using UnityEngine;
 using UnityEngine.Networking;
 
-// The match's round keeper in the battle scene. Declared with the members that the network manager
-// and the battle scripts use; its round logic comes with the battle's issues.
+// The match's round keeper in the battle scene ("VS", with an Animator). Starts the match once the
+// players exist, ends a round when the server sees a win counted (Player's death handler counts it),
+// resets the board for the next round after a short delay, and ends the match at two wins.
 /// <summary>
 /// The four SyncVar fields below use dirty bits 1, 2, 4 and 8 in declaration order.
 /// </summary>
@@ -19,6 +20,85 @@ public class VS : NetworkBehaviour {
 
 	[SyncVar]
 	public bool roundStarted;
+
+	public NetworkMgr networkMgr;
+	public TurnBar turnBar;
+	public Animator animator;
+	public bool gameStarted;
+	int rounds; // wins counted so far, as the server last saw them
+	bool lastRoundStarted;
+
+	private static int kRpcRpcRoundOver = 4001;
+	private static int kRpcRpcNextRound = 4002;
+
+	void Start () {
+		networkMgr = FindObjectOfType<NetworkMgr> ();
+		turnBar = GameObject.Find ("Turn Bar").GetComponent<TurnBar> ();
+		animator = GetComponent<Animator> ();
+	}
+
+	void Update () {
+		if (!gameStarted) {
+			// a Training or Tutorial match plays against a bot, so it starts with Player1 alone
+			if (GameObject.Find ("Player1") != null && (GameObject.Find ("Player2") != null || Data.data.gamemode == "Training" || Data.data.gamemode == "Tutorial")) {
+				GameStart ();
+			}
+			return;
+		}
+		if (isServer && p1Wins + p2Wins > rounds) {
+			rounds = p1Wins + p2Wins;
+			NetworkroundStarted = false;
+			CallRpcRoundOver ();
+			Invoke ("NextRound", 3f);
+		}
+		// the tutorial enables movement itself
+		if (roundStarted && !lastRoundStarted && Data.data.gamemode != "Tutorial") {
+			GameObject.Find ("Player1").GetComponent<Player> ().moveEnabled = true;
+			if (GameObject.Find ("Player2") != null) {
+				GameObject.Find ("Player2").GetComponent<Player> ().moveEnabled = true;
+			}
+		}
+		lastRoundStarted = roundStarted;
+	}
+
+	void GameStart () {
+		gameStarted = true;
+		networkMgr.OnGameStarted ();
+		FindObjectOfType<AudioManager> ().PlayMusic ();
+		animator.SetTrigger ("VS");
+		if (isServer) {
+			FindObjectOfType<Ready> ().AnimateReady ();
+			NetworkroundStarted = true;
+		}
+	}
+
+	void NextRound () {
+		CallRpcNextRound ();
+		if (winner) {
+			return;
+		}
+		FindObjectOfType<Ready> ().AnimateReady ();
+		NetworkroundStarted = true;
+	}
+
+	[ClientRpc]
+	public void RpcRoundOver () {
+		turnBar.gamePaused = true;
+		animator.SetTrigger ("KO");
+	}
+
+	[ClientRpc]
+	public void RpcNextRound () {
+		// a decided match ends instead of resetting
+		if (winner) {
+			networkMgr.gameFinished = true;
+			networkMgr.ChangeToEndGameScene ();
+			return;
+		}
+		GameObject.Find ("Battle Grid").GetComponent<StateManager> ().BoardReset ();
+		GameObject.Find ("Disk Drive").GetComponent<Draw> ().ClearHand ();
+		turnBar.fuel = 0;
+	}
 
 	public int Networkp1Wins {
 		get {
@@ -58,6 +138,32 @@ public class VS : NetworkBehaviour {
 		set {
 			SetSyncVar (value, ref roundStarted, 8);
 		}
+	}
+
+	public void CallRpcRoundOver () {
+		if (!NetworkServer.active) {
+			Debug.LogError ("RPC Function RpcRoundOver called on client.");
+			return;
+		}
+		NetworkWriter networkWriter = new NetworkWriter ();
+		networkWriter.Write ((short)0);
+		networkWriter.Write ((short)2);
+		networkWriter.WritePackedUInt32 ((uint)kRpcRpcRoundOver);
+		networkWriter.Write (GetComponent<NetworkIdentity> ().netId);
+		SendRPCInternal (networkWriter, 0, "RpcRoundOver");
+	}
+
+	public void CallRpcNextRound () {
+		if (!NetworkServer.active) {
+			Debug.LogError ("RPC Function RpcNextRound called on client.");
+			return;
+		}
+		NetworkWriter networkWriter = new NetworkWriter ();
+		networkWriter.Write ((short)0);
+		networkWriter.Write ((short)2);
+		networkWriter.WritePackedUInt32 ((uint)kRpcRpcNextRound);
+		networkWriter.Write (GetComponent<NetworkIdentity> ().netId);
+		SendRPCInternal (networkWriter, 0, "RpcNextRound");
 	}
 
 	public override bool OnSerialize (NetworkWriter writer, bool forceAll) {
