@@ -48,7 +48,7 @@ namespace Host
             BuildTurnBar();
             GameObject vs = Obj("VS");
             Add<VS>(vs);
-            Add<Animator>(vs);
+            Anim(vs, "VS", "KO");
             Add<NetworkIdentity>(vs);
             BuildHud();
             BuildDrive();
@@ -60,6 +60,8 @@ namespace Host
             Add<Tutorial>(menu);
             Anim(menu, "BattleMenuOpen");
             Add<InGameOptions>(Obj("Options"));
+            GameObject options = Obj("Options Menu", null, true).At(5100, -1000);
+            Btn("Disconnect Button", options, () => Find<InGameOptions>("Options").Disconnect());
             GameObject touch = Obj("Touch Controls", null, true);
             foreach (string x in new[] { "Up", "Down", "Left", "Right", "Card", "Auto", "Cycle" })
                 Btn("Touch" + x, touch, () => touch.GetComponent<TouchControls>().Action(x));
@@ -91,10 +93,12 @@ namespace Host
             Text number = Txt("Turn Number", bar, "1");
             EnergyBar limit = Add<EnergyBar>(Obj("Turn Time Limit", bar));
             Image manageCheck = Img("Manage Check", bar), discardCheck = Img("Discard Check", bar);
-            Btn("Collect", bar).OnSelect(() => Drive().HighlightedDraw(9991));
-            GameObject manage = Btn("Manage", bar).OnSelect(() => Drive().HighlightedDraw(9992));
-            GameObject discard = Btn("Discard", bar).OnSelect(() => Drive().HighlightedDraw(9993));
-            Btn("Run", bar).OnSelect(() => Drive().HighlightedDraw(9994));
+            TurnBar turnBar() => bar.GetComponent<TurnBar>();
+            Btn("Collect", bar, () => turnBar().Collect()).OnSelect(() => Drive().HighlightedDraw(9991));
+            GameObject manage = Btn("Manage", bar, () => turnBar().Manage()).OnSelect(() => Drive().HighlightedDraw(9992));
+            GameObject discard = Btn("Discard", bar, () => turnBar().Discard()).OnSelect(() => Drive().HighlightedDraw(9993));
+            Btn("Run", bar, () => turnBar().Run()).OnSelect(() => Drive().HighlightedDraw(9994));
+            GameObject prompt = Obj("CMD Prompt", null, true, false);
             Add<TurnBar>(bar, t => {
                 t.turnNumber = number;
                 t.turnTimeLimit = limit;
@@ -102,6 +106,7 @@ namespace Host
                 t.discardButton = discard.GetComponent<Button>();
                 t.manageCheck = manageCheck;
                 t.discardCheck = discardCheck;
+                t.cmdPrompt = prompt;
             });
             Add<NetworkIdentity>(bar);
         }

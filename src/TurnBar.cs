@@ -71,6 +71,10 @@ public class TurnBar : NetworkBehaviour
 
     void Update()
     {
+        //The tutorial's "space" step: the Space key opens the CMD Prompt
+        if (Input.GetKeyDown(KeyCode.Space))
+            OpenDrive();
+
         //The server fills the bar; when full the Drive can be opened and the bar holds
         if (isServer && !gamePaused && turnNumberInt > 0 && turnTimer < turnLength)
         {

@@ -38,13 +38,14 @@ public class BattleTests
     }
 
     [Fact]
-    public void ArrowKeysAndTouchPadReachThePlayerButWaitWhileTheGameIsPaused() {
+    public void ArrowKeysAndTouchPadMoveThePlayerOverItsOwnTiles() {
         using var host = new HostRun();
-        string output = Run(host, "key UpArrow", "show Player1", "wait 0.3", "click TouchRight", "show Player1");
-        Assert.Contains("moveDirection=\"up\" moveMash=True", output);
-        Assert.Contains("moveDirection=\"fwd\" moveMash=True", output);
-        Assert.DoesNotContain("playerPosition=\"Tile 2\"", output);
-        Assert.DoesNotContain("playerPosition=\"Tile 9\"", output);
+        string output = Run(host, "key UpArrow", "wait 0.3", "show Player1", "click TouchRight", "wait 0.3", "show Player1",
+            "key RightArrow", "wait 0.3", "show Player1", "key UpArrow", "wait 0.3", "show Player1", "show Battle Grid");
+        Assert.Contains("playerPosition=\"Tile 2\"", output);
+        Assert.Contains("playerPosition=\"Tile 3\"", output);
+        Assert.DoesNotContain("playerPosition=\"Tile 4\"", output);
+        Assert.Contains("StateManager: p1Output=3 p2Output=11", output);
     }
 
     [Fact]

@@ -76,7 +76,7 @@ namespace UnityEngine
         public override string ToString() { return $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})"; }
     }
 
-    public enum KeyCode { None, A, C, D, G, S, T, X, Z, F6, Equals, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, A, C, D, G, S, T, X, Z, F6, Equals, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow }
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight }
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
 
