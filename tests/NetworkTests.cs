@@ -65,4 +65,21 @@ public class NetworkTests
         Assert.DoesNotContain("Create match succeeded", output);
         Assert.Contains("Text: \"DISCONNECTED\"", output.Substring(output.LastIndexOf("click Stop")));
     }
+
+    [Fact]
+    public void DirectHostWaitsInBattleAndDirectClientConnectsOnPort1985() {
+        using var host = new HostRun();
+        host.Run("click TutorialSkipButton");
+        host.EditProfile(("deckList", FullDeck));
+        string output = host.Run("click RoomButton", "click MP", "wait 0.5", "show Player1", "show Network");
+        Assert.Contains("[network] hosting on port 1985", output);
+        Assert.Contains("Player1 (active) at (-78, -22, 0)", output);
+        Assert.Contains("player1=True player2=False localGame=True", output);
+        Assert.DoesNotContain("Player2 (active)", output);
+
+        output = host.Run("click RoomButton", "click RoomButton", "click MP", "wait 0.5", "show Deck", "show NetworkStateText");
+        Assert.Contains("[network] client connecting to v1 localhost:1985", output);
+        Assert.Contains("gameSearch=True", output);
+        Assert.Contains("Text: \"DISCONNECTED\"", output);
+    }
 }
