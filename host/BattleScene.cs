@@ -53,7 +53,11 @@ namespace Host
             BuildHud();
             BuildDrive();
 
-            // Tutorial.Start reads whether Touch Controls is active before TouchControls.Start may hide it.
+            // TouchControls.Start hides the pad in Swipe mode before Tutorial.Start looks for it.
+            GameObject touch = Obj("Touch Controls", null, true);
+            foreach (string x in new[] { "Up", "Down", "Left", "Right", "Card", "Auto", "Cycle" })
+                Btn("Touch" + x, touch, () => touch.GetComponent<TouchControls>().Action(x));
+            Add<TouchControls>(touch);
             GameObject menu = Obj("Battle Menu", null, true);
             Btn("Battle Button", menu, () => Find<Tutorial>("Battle Menu").BattleButtonPress());
             Txt("Battle Text", menu);
@@ -62,10 +66,6 @@ namespace Host
             Add<InGameOptions>(Obj("Options"));
             GameObject options = Obj("Options Menu", null, true).At(5100, -1000);
             Btn("Disconnect Button", options, () => Find<InGameOptions>("Options").Disconnect());
-            GameObject touch = Obj("Touch Controls", null, true);
-            foreach (string x in new[] { "Up", "Down", "Left", "Right", "Card", "Auto", "Cycle" })
-                Btn("Touch" + x, touch, () => touch.GetComponent<TouchControls>().Action(x));
-            Add<TouchControls>(touch);
 
             GameObject status = Obj("Status");
             Add<Status>(status);

@@ -154,6 +154,12 @@ public class Player : NetworkBehaviour
 
         CheckAdvance();
 
+        //The tutorial keeps the meter full for its EX card (message 10: use Lightning Crash)
+        if (EXDamage < 300 && Data.data.gamemode == "Tutorial")
+        {
+            CallCmdEXMeter(300);
+        }
+
         if (Input.GetKeyDown(KeyCode.UpArrow))
         {
             Move("up", "up");

@@ -48,7 +48,7 @@ public class Tutorial : MonoBehaviour {
 			};
 		}
 
-		if (GameObject.Find("Touch Controls").activeInHierarchy == true) {
+		if (GameObject.Find("Touch Controls") != null) {
 			padActive = true;
 		} else {
 			padActive = false;

@@ -63,7 +63,9 @@ public class VS : NetworkBehaviour {
 
 	void GameStart () {
 		gameStarted = true;
-		networkMgr.OnGameStarted ();
+		// a bot match stays DISCONNECTED: at the tutorial's end onDC then loads the title with no matchmaker (NM:155-166)
+		if (!networkMgr.botMatch)
+			networkMgr.OnGameStarted ();
 		FindObjectOfType<AudioManager> ().PlayMusic ();
 		animator.SetTrigger ("VS");
 		if (isServer) {
