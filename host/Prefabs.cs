@@ -26,6 +26,7 @@ namespace Host
                     n.end_game_scene = "Title";
                     n.disconnected_scene = "Title";
                     n.onlineScene = "Battle";
+                    n.offlineScene = "Title";
                     n.joined_game_timeout = 7;
                     n.playerObjectPrefab = (GameObject)Resources.Load("Prefabs/Player");
                     n.playerPrefab = n.playerObjectPrefab;

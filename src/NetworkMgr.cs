@@ -164,7 +164,6 @@ public class NetworkMgr : NetworkManager {
 			}
 			SceneManager.LoadScene(0);
 		}
-		Data.data.gamemode = "Normal";
 		if (loadingAnim != null) {
 			loadingAnim.Stop(); // this prevents a bug that can occur if you were searching for a match and then press ESC while the loading bar is still moving. When this happens, it moves the buttons on the title screen while you are in the title screen, which may confuse players
 		}
@@ -172,6 +171,7 @@ public class NetworkMgr : NetworkManager {
 		if (Data.data.gamemode != "Training" && Data.data.gamemode != "Tutorial" && Data.data.adBlock == false) {
 			FindObjectOfType<AdManager>().ShowNormalAd();
 		}
+		Data.data.gamemode = "Normal";
 	}
 
 	// called when client disconnects from match

@@ -63,7 +63,10 @@ public class VS : NetworkBehaviour {
 
 	void GameStart () {
 		gameStarted = true;
-		networkMgr.OnGameStarted ();
+		// a bot match is offline: its state stays DISCONNECTED, so onDC does not look for a matchmaker
+		if (!networkMgr.botMatch) {
+			networkMgr.OnGameStarted ();
+		}
 		FindObjectOfType<AudioManager> ().PlayMusic ();
 		animator.SetTrigger ("VS");
 		if (isServer) {

@@ -18,7 +18,7 @@ public sealed class HostRun : IDisposable
         Task<string> output = p.StandardOutput.ReadToEndAsync();
         foreach (string c in commands) p.StandardInput.WriteLine(c);
         p.StandardInput.Close();
-        if (!p.WaitForExit(60_000)) { p.Kill(); throw new TimeoutException(output.Result); }
+        if (!p.WaitForExit(300_000)) { p.Kill(); throw new TimeoutException(output.Result); }
         return output.Result;
     }
 

@@ -203,12 +203,18 @@ namespace UnityEngine.Networking
             NetworkServer.active = false;
             NetworkServer.connections.Clear();
             Debug.Log("[network] server stopped");
+            OfflineScene();
         }
         public void StopClient() {
             if (!clientActive) return;
             clientActive = false;
             client = null;
             OnStopClient();
+            OfflineScene();
+        }
+        /// <summary>As UNet: stopping goes back to the offline scene, unless it is already loaded.</summary>
+        void OfflineScene() {
+            if (offlineScene != "" && Engine.SceneName(Engine.LoadedLevel) != offlineScene) Engine.RequestScene(offlineScene);
         }
 
         public void StartMatchMaker() {
