@@ -63,9 +63,10 @@ public class VS : NetworkBehaviour {
 
 	void GameStart () {
 		gameStarted = true;
-		// a bot match stays DISCONNECTED: at the tutorial's end onDC then loads the title with no matchmaker (NM:155-166)
-		if (!networkMgr.botMatch)
+		// a bot match is offline: its state stays DISCONNECTED, so onDC does not look for a matchmaker
+		if (!networkMgr.botMatch) {
 			networkMgr.OnGameStarted ();
+		}
 		FindObjectOfType<AudioManager> ().PlayMusic ();
 		animator.SetTrigger ("VS");
 		if (isServer) {
