@@ -701,7 +701,7 @@ public class Draw : MonoBehaviour {
                 drawHand.Add(hand[cardNum]);
                 hand.RemoveAt(cardNum);
 
-                turnBar.fuel = turnBar.fuel + computed.fuelCost;
+                turnBar.fuel = turnBar.fuel + (player.energyEfficiency && computed.fuelCost > 0 ? computed.fuelCost - 1 : computed.fuelCost);
 
                 ShowHand();
                 CloseDraw();

@@ -1,9 +1,9 @@
 /*
- * The turn bar in the battle scene ("Turn Bar"). The server fills the bar while the game runs; when it
- * is full the Disk Drive may be opened once (OpenDrive), which pauses the game on every client, adds
- * fuel and draws cards. Collect, Manage and Discard spend fuel in the Drive; Run marks the local player
- * ready, and once both are ready the Ready animation starts the next turn (Ready.ReadyCall ->
- * RpcRoundStart).
+ * The turn bar in the battle scene ("Turn Bar"). The server fills the bar while the game runs; in a
+ * round's first turn and each time the bar is full the Disk Drive may be opened once (OpenDrive),
+ * which pauses the game on every client, adds fuel and draws cards. Collect, Manage and Discard spend
+ * fuel in the Drive; Run marks the local player ready, and once both are ready the Ready animation
+ * starts the next turn (Ready.ReadyCall -> RpcRoundStart).
  */
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -35,11 +35,12 @@ public class TurnBar : NetworkBehaviour
     [SyncVar]
     public float timeConverted;
 
+    //Openable once from the round's first turn, as BoardReset leaves it
     [SyncVar]
-    public bool driveEnabled;
+    public bool driveEnabled = true;
 
     [SyncVar]
-    public int driveCount;
+    public int driveCount = 1;
 
     public Text turnNumber;
     public EnergyBar turnTimeLimit;
