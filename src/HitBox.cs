@@ -107,6 +107,11 @@ public class HitBox : MonoBehaviour
         {
             playerInt = player.playerID;
         }
+        //Excavate's dust has no owner: a sprite that only decays
+        else if (playerInt == 0)
+        {
+            return;
+        }
         else
         {
             player = GameObject.Find("Player" + playerInt).GetComponent<Player>();
