@@ -125,7 +125,7 @@ namespace Host
 
         static string Describe(Component c) {
             switch (c) {
-                case Text t: return "\"" + t.text + "\"";
+                case Text t: return "\"" + t.text + "\"" + (t.color.Equals(Color.white) ? "" : " color=" + t.color);
                 case Button b: return "interactable=" + b.interactable + " enabled=" + b.enabled;
                 case Toggle t: return "isOn=" + t.isOn + " enabled=" + t.enabled;
                 case Slider s: return "value=" + s.value.ToString(CultureInfo.InvariantCulture);
@@ -136,6 +136,7 @@ namespace Host
                 case Animator a: return "state=" + a.state + " triggers=[" + string.Join(",", a.triggered) + "]";
                 case EnergyBar e: return "value=" + e.valueCurrent;
                 case Collider2D col: return "enabled=" + col.enabled;
+                case Chronos.Timekeeper k: return "Player1=" + Value(k.Clock("Player1").timeScale) + " Player2=" + Value(k.Clock("Player2").timeScale);
                 default: return Fields(c);
             }
         }

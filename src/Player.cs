@@ -126,8 +126,8 @@ public class Player : NetworkBehaviour
             isHit = false;
         }
 
-        //Entering Stun stops the player, leaving it frees them
-        if (playerStatus != lastStatus)
+        //Stun holds the player still, even past a hit's moveReset; leaving it frees them
+        if (playerStatus != lastStatus || playerStatus == "Stun")
         {
             if (playerStatus == "Stun")
             {

@@ -45,7 +45,7 @@ public class Tile : MonoBehaviour
 
     /// <summary>
     /// Counts seconds of unpaused time in status 2 or 4. One counter serves both statuses, and it
-    /// is set to 0 only in Start and when Update restores the tile.
+    /// is set to 0 in Start, when a cracked tile breaks and when Update restores the tile.
     /// </summary>
     public float breakTimer;
 
@@ -143,9 +143,6 @@ public class Tile : MonoBehaviour
             //Restore the tile after 15 seconds
             if (breakTimer >= 15)
             {
-                // breakTimer is not cleared when OnTriggerExit2D turns a cracked tile into a
-                // breaking one. A tile cracked for 10 seconds and then broken therefore returns to
-                // normal after about 5 more seconds.
                 currentStatus = 1;
                 tileStatus(1, false);
                 breakTimer = 0;
@@ -390,6 +387,7 @@ public class Tile : MonoBehaviour
             if (currentStatus == 4)
             {
                 tileStatus(2, false);
+                breakTimer = 0;
                 FindObjectOfType<AudioManager>().Play("TileBreak");
             }
             if (currentStatus == 5)
