@@ -37,7 +37,15 @@ namespace Host
             Engine.RegisterPrefab("Prefabs/Player", Player);
             Engine.RegisterPrefab("Prefabs/Spectator", () => { GameObject go = Obj("Spectator"); Add<NetworkIdentity>(go); return go; });
             Engine.RegisterPrefab("Prefabs/HitBox", () => HitBox("HitBox"));
-            Engine.RegisterPrefab("Prefabs/section", () => HitBox("section"));
+            // Xplosion's caller sets no damage or size: the section prefab holds the card's 140.
+            Engine.RegisterPrefab("Prefabs/section", () => {
+                GameObject go = HitBox("section");
+                go.GetComponent<HitBox>().damageValue = 140;
+                go.GetComponent<HitBox>().damageOrHeal = "damage";
+                go.GetComponent<HitBox>().stunNumber = 1;
+                go.GetComponent<BoxCollider2D>().size = new Vector2(10, 10);
+                return go;
+            });
         }
 
         static GameObject HitBox(string name) {
