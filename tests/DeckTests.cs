@@ -8,8 +8,6 @@ public class DeckTests
 {
     static readonly string[] OpenEditor = { "click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button" };
 
-    static string Field(string output, string name) { return Regex.Matches(output, "\\b" + name + "=([^ \\n]+)").Last().Groups[1].Value; }
-
     static string[] Script(params IEnumerable<string>[] parts) { return parts.SelectMany(p => p).ToArray(); }
 
     static IEnumerable<string> Times(int n, string command) { return Enumerable.Repeat(command, n); }
@@ -33,7 +31,7 @@ public class DeckTests
         output = host.Run("show Disconnect Message", "click DisconnectMessageButton", "show Disconnect Message", "show Data");
         Assert.Contains("Disconnect Message (active) at (0, 0, 0)", output);
         Assert.Contains("Disconnect Message (active) at (3500, -1000, 0)", output);
-        Assert.Equal("False", Field(output, "disconnected"));
+        Assert.Equal("False", Turn.Values(output, "disconnected").Last());
     }
 
     [Fact]
@@ -49,8 +47,8 @@ public class DeckTests
 
         output = host.Run("show Data", "click Deck Button", "click DeleteDeckButton", "click DeckCancelButton", "show CardCount",
             "click DeleteDeckButton", "click DeckOKButton", "show CardCount");
-        Assert.Equal("[1,1,1,2,2,2,2,3,3,3,3,4,4,4,4,5,5,5,5,6,6,6,6,7,7,7,7,8,8,8,8,9,9,9,9,10,10,10,10]", Field(output, "deckList"));
-        Assert.Equal("\"Cannons\"", Field(output, "deckName"));
+        Assert.Equal("[1,1,1,2,2,2,2,3,3,3,3,4,4,4,4,5,5,5,5,6,6,6,6,7,7,7,7,8,8,8,8,9,9,9,9,10,10,10,10]", Turn.Values(output, "deckList").Last());
+        Assert.Equal("\"Cannons\"", Turn.Values(output, "deckName").Last());
         Assert.Contains("Text: \"39/40\"", output);
         Assert.Contains("Text: \"0/40\"", output);
     }
@@ -93,11 +91,11 @@ public class DeckTests
         string output = host.Run("show DeckNumberText", "show Data", "click DeckButtonRight", "show DeckNumberText", "show Data");
         Assert.Contains("Text: \"Deck 9\"", output);
         Assert.Contains("Text: \"Deck 1\"", output);
-        Assert.Equal("[1]", Field(output, "deck1"));
-        Assert.Equal("[2,2]", Field(output, "deck9"));
-        Assert.Equal("[1]", Field(output, "deckList"));
-        Assert.Equal("\"First\"", Field(output, "deck1Name"));
-        Assert.Equal("\"Control\"", Field(output, "deck1Type"));
+        Assert.Equal("[1]", Turn.Values(output, "deck1").Last());
+        Assert.Equal("[2,2]", Turn.Values(output, "deck9").Last());
+        Assert.Equal("[1]", Turn.Values(output, "deckList").Last());
+        Assert.Equal("\"First\"", Turn.Values(output, "deck1Name").Last());
+        Assert.Equal("\"Control\"", Turn.Values(output, "deck1Type").Last());
     }
 
     [Fact]

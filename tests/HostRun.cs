@@ -22,6 +22,33 @@ public sealed class HostRun : IDisposable
         return output.Result;
     }
 
+    /// <summary>
+    /// The same in this process, so a test can reach the stand-ins' state (tests that do share the
+    /// "in-process host" collection); a "#" line, which the host skips, runs atComment first.
+    /// </summary>
+    public string RunHere(IEnumerable<string> commands, Action atComment = null) {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetIn(new Lines(commands, atComment));
+        Console.SetOut(output);
+        // Main leaves the engine's quit flag set; clear it so each in-process run reads its commands.
+        StandIn.Engine.QuitRequested = false;
+        try { Host.Program.Main(new[] { "--data", DataDir, "--seed", "1" }); }
+        finally { Console.SetOut(console); StandIn.Engine.QuitRequested = false; }
+        return output.ToString();
+    }
+
+    sealed class Lines(IEnumerable<string> lines, Action atComment) : TextReader
+    {
+        readonly Queue<string> queue = new(lines);
+        public override string ReadLine() {
+            if (queue.Count == 0) return null;
+            string line = queue.Dequeue();
+            if (line.StartsWith("#")) atComment();
+            return line;
+        }
+    }
+
     /// <summary>Changes fields of the saved profile, as a long-played profile would hold them.</summary>
     public void EditProfile(params (string field, object value)[] changes) {
         string path = Path.Combine(DataDir, "playerInfo.dat");

@@ -6,8 +6,6 @@ namespace Tests;
 /// <summary>The title menus: options, volume, social, shop and escape (T3-T7).</summary>
 public class MenuTests
 {
-    static string Field(string output, string name) { return Regex.Matches(output, name + "=([^ ]+)").Last().Groups[1].Value; }
-
     [Fact]
     public void OptionsCycleWrapAndAreSavedPerDeck() {
         using var host = new HostRun();
@@ -22,11 +20,11 @@ public class MenuTests
         Assert.Contains("SwipeButton (active)", output);
         Assert.Contains("PadButton (inactive)", output);
         Assert.Contains("Text: \"Automatic\"", output);
-        Assert.Equal("True", Field(output, "pingToggle"));
-        Assert.Equal("True", Field(output, "networkToggle"));
-        Assert.Equal("\"Swipe\"", Field(output, "touchMode"));
-        Assert.Equal("35", Field(output, "palette1"));
-        Assert.Equal("\"taunt3\"", Field(output, "taunt1"));
+        Assert.Equal("True", Turn.Values(output, "pingToggle").Last());
+        Assert.Equal("True", Turn.Values(output, "networkToggle").Last());
+        Assert.Equal("\"Swipe\"", Turn.Values(output, "touchMode").Last());
+        Assert.Equal("35", Turn.Values(output, "palette1").Last());
+        Assert.Equal("\"taunt3\"", Turn.Values(output, "taunt1").Last());
     }
 
     [Fact]
@@ -38,7 +36,7 @@ public class MenuTests
         Assert.Contains("\"0%\"", output);
         Assert.Contains("AudioSource: MenuConfirm volume=0.333", output);
         Assert.Contains("AudioSource: Rivals volume=0.004", output);
-        Assert.Equal("0.004", Field(output, "musicVolume"));
+        Assert.Equal("0.004", Turn.Values(output, "musicVolume").Last());
     }
 
     [Fact]
@@ -65,14 +63,14 @@ public class MenuTests
         Assert.Contains("Text: \"500\"", output);
         Assert.Contains("Text: \"UNLOCKED\"", output);
         Assert.Contains("[store] purchase palette: unpaid", output);
-        Assert.Equal("[0,1]", Field(output, "palettes"));
-        Assert.Equal("False", Field(output, "adBlock"));
+        Assert.Equal("[0,1]", Turn.Values(output, "palettes").Last());
+        Assert.Equal("False", Turn.Values(output, "adBlock").Last());
         Assert.Contains("ShopMenu (inactive)", output);
         Assert.Contains("Shop: optionsToggle=True", output.Substring(output.LastIndexOf("show ShopMenu")));
 
         host.EditProfile(("bits", 500));
         output = host.Run("click ShopButton", "click ShopPaletteRight", "click ShopPaletteRight", "click PaletteBitsButton", "click ShopButton", "show Data");
-        Assert.Equal("[0,1,2]", Field(output, "palettes"));
+        Assert.Equal("[0,1,2]", Turn.Values(output, "palettes").Last());
     }
 
     [Fact]

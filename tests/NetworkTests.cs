@@ -11,7 +11,6 @@ public class InProcessHost { }
 [Collection("in-process host")]
 public class NetworkTests
 {
-    static readonly List<int> FullDeck = Enumerable.Range(1, 10).SelectMany(card => Enumerable.Repeat(card, 4)).ToList();
 
     [Fact]
     public void MatchModesCycleWithTheirTexts() {
@@ -35,15 +34,10 @@ public class NetworkTests
     public void PublicMatchSkipsFullMatchesAndJoinsAnOpenOne() {
         using var host = new HostRun();
         host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", FullDeck));
+        host.EditProfile(("deckList", Turn.FullDeck));
         NetworkMatch.Matches.Add(new MatchDesc { networkId = (NetworkID)900, name = "full", currentSize = 2, maxSize = 2, password = "v1 " });
         NetworkMatch.Matches.Add(new MatchDesc { networkId = (NetworkID)902, name = "open", currentSize = 1, maxSize = 2, password = "v1 " });
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetIn(new StringReader("click MP\nwait 0.5\nshow NetworkStateText\n"));
-        Console.SetOut(output);
-        try { Host.Program.Main(new[] { "--data", host.DataDir, "--seed", "1" }); } finally { Console.SetOut(console); }
-        string text = output.ToString();
+        string text = host.RunHere(new[] { "click MP", "wait 0.5", "show NetworkStateText" });
         Assert.Contains("Skipping full match full", text);
         Assert.Contains("Join match succeeded", text);
         Assert.Contains("[network] client connecting to", text);
@@ -54,7 +48,7 @@ public class NetworkTests
     public void PublicMatchIsCreatedWhenNoneIsOpenAndStopCancelsIt() {
         using var host = new HostRun();
         host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", FullDeck));
+        host.EditProfile(("deckList", Turn.FullDeck));
         string output = host.Run("click MP", "wait 0.15", "show NetworkStateText", "show CancelButton", "click Stop", "wait 0.2", "show NetworkStateText", "show EngageButton");
         Assert.Contains("[matchmaker] 0 match(es) listed", output);
         Assert.Contains("[matchmaker] match created", output);
@@ -70,7 +64,7 @@ public class NetworkTests
     public void DirectHostWaitsInBattleAndDirectClientConnectsOnPort1985() {
         using var host = new HostRun();
         host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", FullDeck));
+        host.EditProfile(("deckList", Turn.FullDeck));
         string output = host.Run("click RoomButton", "click MP", "wait 0.5", "show Player1", "show Network");
         Assert.Contains("[network] hosting on port 1985", output);
         Assert.Contains("Player1 (active) at (-78, -22, 0)", output);

@@ -5,7 +5,6 @@ namespace Tests;
 /// <summary>Rounds, match end, ads and disconnects (B13, B14, T16).</summary>
 public class RoundTests
 {
-    static readonly List<int> FullDeck = Enumerable.Range(1, 10).SelectMany(card => Enumerable.Repeat(card, 4)).ToList();
 
     static HostRun Profile(params (string, object)[] changes) {
         var host = new HostRun();
@@ -57,7 +56,7 @@ public class RoundTests
 
     [Fact]
     public void LeavingReturnsToTheTitleAndADroppedMatchShowsTheDisconnectMessage() {
-        using var host = Profile(("deckList", FullDeck));
+        using var host = Profile(("deckList", Turn.FullDeck));
         string output = Leave(host, "click ButtonTraining", "click TrainingButton");
         Assert.Contains("Text: \"DISCONNECTED\"", output);
         Assert.Contains("no object named VS", output);
@@ -73,7 +72,7 @@ public class RoundTests
 
     [Fact]
     public void AnOnlineMatchEndsWithTheVideoAdAndTheAdButtonShowsTheRewardedAd() {
-        using var host = Profile(("deckList", FullDeck));
+        using var host = Profile(("deckList", Turn.FullDeck));
         string output = Leave(host, "click RoomButton", "click MP");
         Assert.Contains("[ads] showing video", output);
         Assert.Contains("Text: \"DISCONNECTED\"", output);
@@ -82,7 +81,7 @@ public class RoundTests
 
     [Fact]
     public void NoAdInTutorialOrWithAdsRemoved() {
-        using var host = Profile(("deckList", FullDeck));
+        using var host = Profile(("deckList", Turn.FullDeck));
         string tutorial = Leave(host, "click ButtonTraining", "click TutorialButton");
         Assert.Contains("Text: \"DISCONNECTED\"", tutorial);
         Assert.DoesNotContain("[ads]", tutorial);

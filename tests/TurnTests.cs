@@ -25,26 +25,7 @@ static class Turn
     /// <summary>The same in this process; a "#" line (which the host skips) runs `atComment` first.</summary>
     public static string PlayHere(Action atComment, params string[] commands) {
         using HostRun host = WithFullDeck();
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetIn(new Lines(Drive.Concat(commands), atComment));
-        Console.SetOut(output);
-        // Main leaves the engine's quit flag set; clear it so each in-process run reads its commands.
-        StandIn.Engine.QuitRequested = false;
-        try { Host.Program.Main(new[] { "--data", host.DataDir, "--seed", "1" }); }
-        finally { Console.SetOut(console); StandIn.Engine.QuitRequested = false; }
-        return output.ToString();
-    }
-
-    sealed class Lines(IEnumerable<string> lines, Action atComment) : TextReader
-    {
-        readonly Queue<string> queue = new(lines);
-        public override string ReadLine() {
-            if (queue.Count == 0) return null;
-            string line = queue.Dequeue();
-            if (line.StartsWith("#")) atComment();
-            return line;
-        }
+        return host.RunHere(Drive.Concat(commands), atComment);
     }
 
     /// <summary>Every shown value of a field, in order.</summary>
