@@ -14,9 +14,7 @@ public class AttackTests
 
     /// <summary>A training match with a deck of 40 copies of one card.</summary>
     static string Play(int card, params string[] commands) {
-        using var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", Enumerable.Repeat(card, 40).ToList()));
+        using var host = HostRun.WithProfile(("deckList", Enumerable.Repeat(card, 40).ToList()));
         return host.Run(Training.Concat(commands).ToArray());
     }
 

@@ -9,9 +9,7 @@ namespace Tests;
 static class Attacks
 {
     public static string Play(string deckType, int[] cards, int[] slots, params string[] commands) {
-        using var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", Enumerable.Range(0, 40).Select(i => cards[i % cards.Length]).ToList()), ("deckType", deckType));
+        using var host = HostRun.WithProfile(("deckList", Enumerable.Range(0, 40).Select(i => cards[i % cards.Length]).ToList()), ("deckType", deckType));
         var start = new List<string> { "click ButtonTraining", "click TrainingButton", "wait 2", "wait 14.5", "key Space", "wait 0.5" };
         start.AddRange(slots.Select(s => "click Card Slot " + s));
         start.AddRange(new[] { "click Run", "wait 2" });

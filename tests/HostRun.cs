@@ -49,6 +49,14 @@ public sealed class HostRun : IDisposable
         }
     }
 
+    /// <summary>A host whose first start made the profile (tutorial prompt skipped), then changed as given.</summary>
+    public static HostRun WithProfile(params (string field, object value)[] changes) {
+        var host = new HostRun();
+        host.Run("click TutorialSkipButton");
+        host.EditProfile(changes);
+        return host;
+    }
+
     /// <summary>Changes fields of the saved profile, as a long-played profile would hold them.</summary>
     public void EditProfile(params (string field, object value)[] changes) {
         string path = Path.Combine(DataDir, "playerInfo.dat");

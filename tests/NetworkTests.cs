@@ -32,9 +32,7 @@ public class NetworkTests
 
     [Fact]
     public void PublicMatchSkipsFullMatchesAndJoinsAnOpenOne() {
-        using var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         NetworkMatch.Matches.Add(new MatchDesc { networkId = (NetworkID)900, name = "full", currentSize = 2, maxSize = 2, password = "v1 " });
         NetworkMatch.Matches.Add(new MatchDesc { networkId = (NetworkID)902, name = "open", currentSize = 1, maxSize = 2, password = "v1 " });
         string text = host.RunHere(new[] { "click MP", "wait 0.5", "show NetworkStateText" });
@@ -46,9 +44,7 @@ public class NetworkTests
 
     [Fact]
     public void PublicMatchIsCreatedWhenNoneIsOpenAndStopCancelsIt() {
-        using var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         string output = host.Run("click MP", "wait 0.15", "show NetworkStateText", "show CancelButton", "click Stop", "wait 0.2", "show NetworkStateText", "show EngageButton");
         Assert.Contains("[matchmaker] 0 match(es) listed", output);
         Assert.Contains("[matchmaker] match created", output);
@@ -62,9 +58,7 @@ public class NetworkTests
 
     [Fact]
     public void DirectHostWaitsInBattleAndDirectClientConnectsOnPort1985() {
-        using var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         string output = host.Run("click RoomButton", "click MP", "wait 0.5", "show Player1", "show Network");
         Assert.Contains("[network] hosting on port 1985", output);
         Assert.Contains("Player1 (active) at (-78, -22, 0)", output);

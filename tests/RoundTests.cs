@@ -6,13 +6,6 @@ namespace Tests;
 public class RoundTests
 {
 
-    static HostRun Profile(params (string, object)[] changes) {
-        var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(changes);
-        return host;
-    }
-
     static IEnumerable<string> Autos(int n) { return Enumerable.Range(0, n).SelectMany(_ => new[] { "press Back", "wait 1.6" }); }
 
     /// <summary>Opens the Disk Drive, takes five Grenades (2 fuel each in an Aggro deck), runs and throws them at the bot.</summary>
@@ -27,7 +20,7 @@ public class RoundTests
 
     [Fact]
     public void MatchIsFirstToTwoKnockOutsWithTheBoardResetBetween() {
-        using var host = Profile(("deckList", Enumerable.Repeat(35, 40).ToList()), ("deckType", "Aggro"));
+        using var host = HostRun.WithProfile(("deckList", Enumerable.Repeat(35, 40).ToList()), ("deckType", "Aggro"));
         // Round 1: autos until the bar fills, then two Drives of grenades knock the bot out.
         var round1 = new[] { "click ButtonTraining", "click TrainingButton", "wait 1.5" }
             .Concat(Autos(10)).Concat(Grenades()).Concat(Autos(8)).Concat(Grenades())
@@ -56,7 +49,7 @@ public class RoundTests
 
     [Fact]
     public void LeavingReturnsToTheTitleAndADroppedMatchShowsTheDisconnectMessage() {
-        using var host = Profile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         string output = Leave(host, "click ButtonTraining", "click TrainingButton");
         Assert.Contains("Text: \"DISCONNECTED\"", output);
         Assert.Contains("no object named VS", output);
@@ -72,7 +65,7 @@ public class RoundTests
 
     [Fact]
     public void AnOnlineMatchEndsWithTheVideoAdAndTheAdButtonShowsTheRewardedAd() {
-        using var host = Profile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         string output = Leave(host, "click RoomButton", "click MP");
         Assert.Contains("[ads] showing video", output);
         Assert.Contains("Text: \"DISCONNECTED\"", output);
@@ -81,7 +74,7 @@ public class RoundTests
 
     [Fact]
     public void NoAdInTutorialOrWithAdsRemoved() {
-        using var host = Profile(("deckList", Turn.FullDeck));
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
         string tutorial = Leave(host, "click ButtonTraining", "click TutorialButton");
         Assert.Contains("Text: \"DISCONNECTED\"", tutorial);
         Assert.DoesNotContain("[ads]", tutorial);

@@ -10,12 +10,7 @@ static class Turn
     public static readonly List<int> FullDeck = Enumerable.Range(1, 10).SelectMany(card => Enumerable.Repeat(card, 4)).ToList();
     static readonly string[] Drive = { "click ButtonTraining", "click TrainingButton", "wait 2", "key Space" };
 
-    static HostRun WithFullDeck() {
-        var host = new HostRun();
-        host.Run("click TutorialSkipButton");
-        host.EditProfile(("deckList", FullDeck));
-        return host;
-    }
+    static HostRun WithFullDeck() { return HostRun.WithProfile(("deckList", FullDeck)); }
 
     public static string Play(params string[] commands) {
         using HostRun host = WithFullDeck();
