@@ -94,11 +94,12 @@ namespace Host
             EnergyBar limit = Add<EnergyBar>(Obj("Turn Time Limit", bar));
             Image manageCheck = Img("Manage Check", bar), discardCheck = Img("Discard Check", bar);
             TurnBar turnBar() => bar.GetComponent<TurnBar>();
-            Btn("Collect", bar, () => turnBar().Collect()).OnSelect(() => Drive().HighlightedDraw(9991));
-            GameObject manage = Btn("Manage", bar, () => turnBar().Manage()).OnSelect(() => Drive().HighlightedDraw(9992));
-            GameObject discard = Btn("Discard", bar, () => turnBar().Discard()).OnSelect(() => Drive().HighlightedDraw(9993));
-            Btn("Run", bar, () => turnBar().Run()).OnSelect(() => Drive().HighlightedDraw(9994));
-            GameObject prompt = Obj("CMD Prompt", null, true, false);
+            // Shown at load, so that Draw finds its slots; the round's start hides it until the Drive opens.
+            GameObject prompt = Obj("CMD Prompt", null, true);
+            Btn("Collect", prompt, () => turnBar().Collect()).OnSelect(() => Drive().HighlightedDraw(9991));
+            GameObject manage = Btn("Manage", prompt, () => turnBar().Manage()).OnSelect(() => Drive().HighlightedDraw(9992));
+            GameObject discard = Btn("Discard", prompt, () => turnBar().Discard()).OnSelect(() => Drive().HighlightedDraw(9993));
+            Btn("Run", prompt, () => turnBar().Run()).OnSelect(() => Drive().HighlightedDraw(9994));
             Add<TurnBar>(bar, t => {
                 t.turnNumber = number;
                 t.turnTimeLimit = limit;
@@ -128,12 +129,12 @@ namespace Host
                 Anim(Obj(f), f);
         }
 
-        /// <summary>The Disk Drive (CMD Prompt): draw slots, hand slots and the card details.</summary>
+        /// <summary>The Disk Drive: draw slots (in the CMD Prompt), hand slots and the card details.</summary>
         static void BuildDrive() {
-            GameObject drive = Obj("Disk Drive", null, true);
+            GameObject drive = Obj("Disk Drive", null, true), prompt = GameObject.Find("CMD Prompt");
             for (int n = 1; n <= 10; n++) {
                 int i = n - 1;
-                GameObject slot = Btn("Card Slot " + n, drive, () => { Drive().CardSelect(i); Drive().ManageTrigger(i); Drive().DiscardTrigger(i); })
+                GameObject slot = Btn("Card Slot " + n, prompt, () => { Drive().CardSelect(i); Drive().ManageTrigger(i); Drive().DiscardTrigger(i); })
                     .OnSelect(() => Drive().HighlightedDraw(i), () => Drive().HighlightDrawReset());
                 Txt("Fuel Cost " + n, slot);
                 Img("DrawCard" + n, slot);

@@ -15,10 +15,13 @@ namespace Host
 
         static Scene() {
             EventSystem.selectionChanged = (old, now) => {
-                if (old != null && Selection.TryGetValue(old, out var o)) o.deselect?.Invoke();
-                if (now != null && Selection.TryGetValue(now, out var n)) n.select?.Invoke();
+                if (old != null && Selection.TryGetValue(old, out var o)) Run(o.deselect);
+                if (now != null && Selection.TryGetValue(now, out var n)) Run(n.select);
             };
         }
+
+        /// <summary>As Unity's EventSystem: a handler's exception is logged and the frame goes on.</summary>
+        static void Run(Action handler) { try { handler?.Invoke(); } catch (Exception e) { Engine.LogException(e); } }
 
         public static GameObject Obj(string name, GameObject parent = null, bool rect = false, bool active = true) {
             return Engine.NewObject(name, parent, rect, active);

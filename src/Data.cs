@@ -73,6 +73,9 @@ public class Data : MonoBehaviour {
             deck1 = new List<int>(new[]{-1, -2, -4, -5, 1, 1, 2, 3, 3, 4, 4, 5, 9, 9, 11, 12, 12, 14, 15, 15, 19, 20, 21, 21, 21, 21, 22, 22, 27, 31, 32, 32, 32, 35, 35, 35, 36, 44, 44});
             deck1Name = "Sample Deck";
             deck1Type = "Midrange";
+            deckList = deck1;
+            deckName = deck1Name;
+            deckType = deck1Type;
             touchMode = "Pad";
             Debug.Log("FIRST");
             onFirstLoad = true;

@@ -657,7 +657,7 @@ public class Deck : MonoBehaviour {
 
         MakeDeckHex(button);
 
-        collection.DisplayHexCollection(collection.collectionButton);
+        collection.DisplayHexCollection(collection.hexCollectionButton);
     }
 
     //Displays cards in the deck -- 5 are present at one time
@@ -825,6 +825,7 @@ public class Deck : MonoBehaviour {
                 Hex1Cost.text = hex1.hexCost.ToString();
                 Hex1Name.text = hex1.hexName;
 
+                hexesDestroy.Add(hex1);
                 slot++;
             }
             else if(slot == 1){
@@ -840,6 +841,7 @@ public class Deck : MonoBehaviour {
                 Hex2Cost.text = hex2.hexCost.ToString();
                 Hex2Name.text = hex2.hexName;
 
+                hexesDestroy.Add(hex2);
                 slot++;
             }
             else if(slot == 2){
@@ -855,6 +857,7 @@ public class Deck : MonoBehaviour {
                 Hex3Cost.text = hex3.hexCost.ToString();
                 Hex3Name.text = hex3.hexName;
 
+                hexesDestroy.Add(hex3);
                 slot++;
             }
             else 

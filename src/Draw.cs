@@ -177,6 +177,7 @@ public class Draw : MonoBehaviour {
                     
                     cardArt.overrideSprite = damageNum.cardArt;
                     handDamageNumber.text = damageNum.damage.ToString();
+                    Destroy(damageNum);
                 }
 
                 else if (hand.Count == 0) {
@@ -206,7 +207,7 @@ public class Draw : MonoBehaviour {
     }
 
     public void DeckReset() {
-        deck = Data.data.deckList;
+        deck = new List<int>(Data.data.deckList);
         activeCards = 5;
         drawHand = new List<int>(0);
 
@@ -252,7 +253,7 @@ public class Draw : MonoBehaviour {
         }
 
         // Hand
-        if (drawNumber < 0 && handCardDestroy.Count * -1 < drawNumber) {
+        if (drawNumber < 0 && handCardDestroy.Count * -1 <= drawNumber) {
             hCard = handCardDestroy[(drawNumber + 1) * -1];
         }
 

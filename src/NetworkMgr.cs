@@ -411,7 +411,7 @@ public class NetworkMgr : NetworkManager {
 	}
 
 	void SetIPAddress() {
-		NetworkManager.singleton.networkAddress = password;
+		NetworkManager.singleton.networkAddress = roomName.text;
 	}
 
 	void SetPort() {

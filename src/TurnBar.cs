@@ -220,7 +220,7 @@ public class TurnBar : NetworkBehaviour
             Networkp2ready = true;
 
         //The Training and Tutorial bot is always ready
-        bool botReady = Data.data.gamemode == "Training" || Data.data.gamemode == "Tutorial";
+        bool botReady = FindObjectOfType<NetworkMgr>().botMatch;
         if (p1ready && (p2ready || botReady))
             FindObjectOfType<Ready>().AnimateReady();
     }

@@ -40,7 +40,7 @@ public class VS : NetworkBehaviour {
 	void Update () {
 		if (!gameStarted) {
 			// a Training or Tutorial match plays against a bot, so it starts with Player1 alone
-			if (GameObject.Find ("Player1") != null && (GameObject.Find ("Player2") != null || Data.data.gamemode == "Training" || Data.data.gamemode == "Tutorial")) {
+			if (GameObject.Find ("Player1") != null && (GameObject.Find ("Player2") != null || networkMgr.botMatch)) {
 				GameStart ();
 			}
 			return;
@@ -92,9 +92,13 @@ public class VS : NetworkBehaviour {
 
 	[ClientRpc]
 	public void RpcNextRound () {
-		// a decided match ends instead of resetting
+		// a decided match ends as leaving does (host stopped, game mode Normal), but with no ad of onDC's:
+		// the title's AdManager shows a finished online match's one ad
 		if (winner) {
-			networkMgr.gameFinished = true;
+			networkMgr.gameFinished = !networkMgr.botMatch;
+			Data.data.gamemode = "Normal";
+			networkMgr.StopClient ();
+			networkMgr.StopServer ();
 			networkMgr.ChangeToEndGameScene ();
 			return;
 		}

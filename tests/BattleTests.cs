@@ -25,6 +25,15 @@ public class BattleTests
     }
 
     [Fact]
+    public void AScriptsExceptionIsLoggedAndTheFrameGoesOn() {
+        using var host = new HostRun();
+        // Draw finds the card details 1 s after the scene loads: selecting Collect before then throws in Draw.
+        string output = host.Run("click TutorialSkipButton", "click ButtonTraining", "click TrainingButton", "select Collect", "show Turn Bar");
+        Assert.Contains("> select Collect\n[exception] NullReferenceException", output);
+        Assert.Contains("turnNumberInt=0", output);
+    }
+
+    [Fact]
     public void PlayersGetIdsNamesHealthAndTiles() {
         using var host = new HostRun();
         host.Run();

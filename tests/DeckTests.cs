@@ -6,7 +6,9 @@ namespace Tests;
 /// <summary>The title prompts, the deck editor, the nine decks and the hex editor (T8-T11).</summary>
 public class DeckTests
 {
-    static readonly string[] OpenEditor = { "click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button" };
+    // A new profile's Deck 1 is the Sample Deck: these start from it emptied.
+    static readonly string[] OpenEditor = { "click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button",
+        "click DeleteDeckButton", "click DeckOKButton" };
 
     static string[] Script(params IEnumerable<string>[] parts) { return parts.SelectMany(p => p).ToArray(); }
 
@@ -86,6 +88,11 @@ public class DeckTests
     [Fact]
     public void NineDecksWrapAndKeepTheirOwnCards() {
         using var host = new HostRun();
+        string sample = host.Run("click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button",
+            "click DeckButtonRight", "click DeckButtonLeft", "show CardCount", "show Data");
+        Assert.Contains("Text: \"39/40\"", sample);
+        Assert.Equal(Turn.Values(sample, "deck1").Single(), Turn.Values(sample, "deckList").Single());
+        Assert.Contains("deck1Name=\"Sample Deck\"", sample);
         host.Run(Script(OpenEditor, new[] { "click CollectionDown", "click Collection Slot 1", "click AggroButton",
             "set DeckNameInputField First", "click DeckButtonLeft", "click Collection Slot 2", "click Collection Slot 2" }));
         string output = host.Run("show DeckNumberText", "show Data", "click DeckButtonRight", "show DeckNumberText", "show Data");
@@ -104,9 +111,15 @@ public class DeckTests
         string output = host.Run(Script(OpenEditor, new[] { "click HexButton2",
             "click Hex Collection 1", "click Hex Collection 1", "click Hex Collection 2", "show Deck",
             "click Hex Collection 4", "click Hex Collection 3", "show Deck",
-            "click Hex Slot 2", "click Hex Collection 5", "click Hex Collection 3", "show Deck",
-            "click DeleteHexButton", "click HexCancelButton", "show Deck", "click DeleteHexButton", "click HexOKButton", "show Deck" }));
+            "click Hex Slot 2", "click Hex Collection 5", "click Hex Collection 3", "show Deck", "select Hex Slot 2", "show HexNameH",
+            // Removing a hex keeps the hex collection on its page.
+            "click HexCollectionDown", "click Hex Slot 2", "show Hex Collection 1",
+            "click DeleteHexButton", "click HexCancelButton", "show Deck", "click DeleteHexButton", "click HexOKButton", "show Deck",
+            "click Hex Slot 1" }));
         var hexes = Regex.Matches(output, "Deck: deck=\\[[^\\]]*\\] hexes=(\\[[^\\]]*\\])").Select(m => m.Groups[1].Value).ToArray();
-        Assert.Equal(new[] { "[1]", "[1,4]", "[1,5]", "[1,5]", "[]" }, hexes);
+        Assert.Equal(new[] { "[1]", "[1,4]", "[1,5]", "[1]", "[]" }, hexes);
+        Assert.Contains("HexNameH (active) at (2, 0, 0)\n  Text: \"Hover\"", output);
+        Assert.Contains("Hex Collection 1 (active) at (2, 0, 0)\n  Image: sprite=none color=RGBA(1, 1, 1, 1)\n  Button: interactable=True enabled=True\n  Hex: hexIndex=6 ", output);
+        Assert.DoesNotContain("[exception]", output);
     }
 }

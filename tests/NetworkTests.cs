@@ -65,8 +65,8 @@ public class NetworkTests
         Assert.Contains("player1=True player2=False localGame=True", output);
         Assert.DoesNotContain("Player2 (active)", output);
 
-        output = host.Run("click RoomButton", "click RoomButton", "click MP", "wait 0.5", "show Deck", "show NetworkStateText");
-        Assert.Contains("[network] client connecting to v1 localhost:1985", output);
+        output = host.Run("click RoomButton", "click RoomButton", "set InputFieldRoomName 127.0.0.1", "click MP", "wait 0.5", "show Deck", "show NetworkStateText");
+        Assert.Contains("[network] client connecting to 127.0.0.1:1985", output);
         Assert.Contains("gameSearch=True", output);
         Assert.Contains("Text: \"DISCONNECTED\"", output);
     }

@@ -27,7 +27,9 @@ public class RoundTests
             .Concat(new[] { "wait 1", "show VS", "wait 3.5", "show VS", "show", "show Turn Bar", "show Disk Drive" });
         // Round 2: the reset lets the Drive open at once; the second KO ends the match.
         var round2 = Grenades().Concat(Autos(9)).Concat(Grenades()).Concat(Autos(2))
-            .Concat(new[] { "show VS", "wait 3.5", "show NetworkStateText", "show VS" });
+            .Concat(new[] { "show VS", "wait 3.5", "show NetworkStateText", "show VS", "show Data",
+                // A new direct-host match waits for its opponent.
+                "click RoomButton", "click MP", "wait 2", "show VS" });
         string[] output = host.Run(round1.Concat(round2).ToArray()).Split("> show VS");
 
         // The KO counts one win and pauses the game; it is still one win once the next round has started.
@@ -45,6 +47,11 @@ public class RoundTests
         Assert.Contains("Text: \"DISCONNECTED\"", output[3]);
         Assert.Contains("no object named VS", output[4]);
         Assert.DoesNotContain("[ads]", string.Concat(output));
+        // It leaves as leaving does: the host stopped and the game mode back to Normal.
+        Assert.Contains("[network] server stopped", output[3]);
+        Assert.Contains("gamemode=\"Normal\"", output[4]);
+        Assert.Contains("gameStarted=False", output[5]);
+        Assert.DoesNotContain("Player2 (active)", output[5]);
     }
 
     [Fact]
@@ -83,5 +90,26 @@ public class RoundTests
         Assert.Contains("AdButton is not interactable", online);
         Assert.Contains("Text: \"DISCONNECTED\"", online);
         Assert.DoesNotContain("[ads]", online);
+    }
+}
+
+/// <summary>The end of a match that can't be played to its end here: the one-process network has no second player.</summary>
+[Collection("in-process host")]
+public class RoundRules
+{
+    [Fact]
+    public void ADecidedOnlineMatchShowsOneVideoAdOnTheTitle() {
+        using var host = HostRun.WithProfile(("deckList", Turn.FullDeck));
+        // At the "#" line the direct-host match counts two wins, as Player's death handler would.
+        string output = host.RunHere(new[] { "click RoomButton", "click MP", "wait 1", "# decided", "wait 3.5", "show Data", "show NetworkStateText" }, () => {
+            VS vs = UnityEngine.Object.FindObjectOfType<VS>();
+            vs.gameStarted = true;
+            vs.Networkp1Wins = 2;
+            vs.Networkwinner = true;
+        });
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "\\[ads\\] showing video"));
+        Assert.Contains("[network] server stopped", output);
+        Assert.Contains("gamemode=\"Normal\"", output);
+        Assert.Contains("Text: \"DISCONNECTED\"", output);
     }
 }

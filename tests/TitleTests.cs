@@ -11,6 +11,9 @@ public class TitleTests
         string output = host.Run("show", "show Data", "show Tutorial Message", "show AudioManager");
         Assert.Contains("playerName=\"Operator\"", output);
         Assert.Contains("deck1Name=\"Sample Deck\"", output);
+        // Deck 1, the working deck, is the Sample Deck.
+        Assert.Equal(Turn.Values(output, "deck1").Single(), Turn.Values(output, "deckList").Single());
+        Assert.Contains("deckName=\"Sample Deck\"", output);
         Assert.Contains("sfxVolume=0.75 musicVolume=0.25", output);
         Assert.Contains("touchMode=\"Pad\"", output);
         Assert.Contains("NetworkStateText: DISCONNECTED", output);

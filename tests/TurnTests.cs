@@ -35,7 +35,7 @@ public class TurnTests
     [Fact]
     public void DriveDrawsWhilePausedAndRunStartsTheNextTurn() {
         string output = Turn.Play("show Turn Bar", "show Disk Drive", "show CMD Prompt", "click Card Slot 1", "click Run",
-            "show Turn Bar", "wait 1.5", "key Space", "show Turn Bar", "show Disk Drive", "show Turn Number", "show Ready",
+            "show Turn Bar", "wait 1.5", "click Card Slot 1", "click Collect", "key Space", "show Turn Bar", "show Disk Drive", "show Turn Number", "show Ready",
             "show CMD Prompt", "wait 15", "show Turn Bar");
         Assert.Equal(new[] { "True", "True", "False", "False" }, Turn.Values(output, "gamePaused"));
         Assert.Equal(new[] { "10", "7", "7", "7" }, Turn.Values(output, "fuel"));
@@ -48,6 +48,9 @@ public class TurnTests
         Assert.Contains("Animator: state=Ready triggers=[Ready,Ready]", output);
         Assert.Contains("CMD Prompt (active)", output);
         Assert.Contains("CMD Prompt (inactive)", output);
+        // A closed Drive's buttons sit in the hidden CMD Prompt.
+        Assert.Contains("no active object named Card Slot 1", output);
+        Assert.Contains("no active object named Collect", output);
         // The drive opens again only once the bar is full.
         Assert.Equal(new[] { "False", "False", "False", "True" }, Turn.Values(output, "driveEnabled"));
         Assert.Equal("1", Turn.Values(output, "timeConverted").Last());
@@ -56,8 +59,12 @@ public class TurnTests
     [Fact]
     public void CycleShowsTheNextCard() {
         string output = Turn.Play("click Card Slot 1", "click Card Slot 1", "click Run", "wait 1.5", "show HandDamageNumber",
-            "show Card Art", "press Cycle", "wait 0.1", "show Disk Drive", "show HandDamageNumber", "show Card Art", "show Player1");
+            "show Card Art", "press Cycle", "wait 0.1", "show Disk Drive", "show HandDamageNumber", "show Card Art", "show Player1",
+            "show Hand Slot 1", "select Hand Slot 2", "show CardName");
         Assert.Equal("[3,9]", Turn.Values(output, "hand").Single());
+        // The first card's damage is read each frame with no Card left behind; the last card's details show.
+        Assert.Single(Regex.Matches(output, "  Card: "));
+        Assert.EndsWith("Text: \"Flame Dash\"", output.Trim());
         Assert.Matches("Text: \"30\"[\\s\\S]*sprite=Flame Dash[\\s\\S]*Text: \"120\"[\\s\\S]*sprite=Fade Slash", output);
         Assert.Equal("3", Turn.Values(output, "nextCard").Single());
     }

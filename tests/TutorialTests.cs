@@ -104,6 +104,8 @@ public class TutorialRules
         // Once both players are found the training hides the menu.
         Assert.Contains("Battle Menu (inactive) at (0, 700, 0)", training);
         Assert.DoesNotContain("drawHand=[12,4,21,22,18]", training);
+        // The tutorial left the saved Sample Deck alone.
+        Assert.DoesNotContain("drawHand=[-111", training);
         Assert.Contains("EXDamage=0 playerStatus=\"Normal\"", training);
     }
 }
