@@ -282,10 +282,8 @@ public class NetworkMgr : NetworkManager {
 
 	public override void OnClientDisconnect(NetworkConnection conn) {
 		Debug.Log("OnClientDisconnect");
-		VS vs = FindObjectOfType<VS>();
 		if (state == NetworkCtrlState.JOINING || state == NetworkCtrlState.JOINED || state == NetworkCtrlState.PLAYING_AS_CLIENT) {
 			chState(NetworkCtrlState.REJOINING_NEW_GAME);
-			if (vs != null)
 				if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
@@ -294,7 +292,6 @@ public class NetworkMgr : NetworkManager {
 			} 
 			onDC();
 		}
-		if (vs != null)
 		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;
@@ -312,10 +309,8 @@ public class NetworkMgr : NetworkManager {
 	}
 	public override void OnServerDisconnect(NetworkConnection conn) {
 		Debug.Log("A client has disconnected.");
-		VS vs = FindObjectOfType<VS>();
 		if (state == NetworkCtrlState.PLAYING_AS_HOST) {
 			chState(NetworkCtrlState.CLIENT_DISCONNECTED_IN_GAME);
-			if (vs != null)
 			if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
@@ -324,7 +319,6 @@ public class NetworkMgr : NetworkManager {
 			} 
 			onDC();
 		}
-		if (vs != null)
 		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;

@@ -9,8 +9,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 
 /// <summary>
-/// The five SyncVar fields below use dirty bits 1, 2, 4, 8 and 16 in declaration order. The Network
-/// setters, OnSerialize and OnDeserialize must all agree on that numbering.
+/// The five SyncVar fields below use dirty bits 1, 2, 4, 8 and 16 in declaration order.
 /// </summary>
 public class Player : NetworkBehaviour
 {
@@ -745,103 +744,5 @@ public class Player : NetworkBehaviour
         networkWriter.Write(GetComponent<NetworkIdentity>().netId);
         networkWriter.WritePackedUInt32((uint)t);
         SendRPCInternal(networkWriter, 0, "RpcDamageAnimate");
-    }
-
-    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
-    {
-        if (forceAll)
-        {
-            writer.WritePackedUInt32((uint)pHP);
-            writer.WritePackedUInt32((uint)EXDamage);
-            writer.Write(playerStatus);
-            writer.Write(playerName);
-            writer.WritePackedUInt32((uint)nextCard);
-            return true;
-        }
-        bool flag = false;
-        if ((base.syncVarDirtyBits & 1u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.WritePackedUInt32((uint)pHP);
-        }
-        if ((base.syncVarDirtyBits & 2u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.WritePackedUInt32((uint)EXDamage);
-        }
-        if ((base.syncVarDirtyBits & 4u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.Write(playerStatus);
-        }
-        if ((base.syncVarDirtyBits & 8u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.Write(playerName);
-        }
-        if ((base.syncVarDirtyBits & 16u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.WritePackedUInt32((uint)nextCard);
-        }
-        if (!flag)
-        {
-            writer.WritePackedUInt32(base.syncVarDirtyBits);
-        }
-        return flag;
-    }
-
-    public override void OnDeserialize(NetworkReader reader, bool initialState)
-    {
-        if (initialState)
-        {
-            pHP = (int)reader.ReadPackedUInt32();
-            EXDamage = (int)reader.ReadPackedUInt32();
-            playerStatus = reader.ReadString();
-            playerName = reader.ReadString();
-            nextCard = (int)reader.ReadPackedUInt32();
-            return;
-        }
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 1) != 0)
-        {
-            pHP = (int)reader.ReadPackedUInt32();
-        }
-        if ((num & 2) != 0)
-        {
-            EXDamage = (int)reader.ReadPackedUInt32();
-        }
-        if ((num & 4) != 0)
-        {
-            playerStatus = reader.ReadString();
-        }
-        if ((num & 8) != 0)
-        {
-            playerName = reader.ReadString();
-        }
-        if ((num & 16) != 0)
-        {
-            nextCard = (int)reader.ReadPackedUInt32();
-        }
     }
 }

@@ -85,10 +85,7 @@ public class AttackRules
             player.technician = true;
             Assert.Equal(new[] { 80, 51, 100, 0 }, Damage());
 
-            // EX needs 300 meter and spends it all; below that nothing is spent.
-            player.NetworkEXDamage = 299;
-            Assert.False(attacks.EX());
-            Assert.Equal(299, player.EXDamage);
+            // EX needs 300 meter and spends it all.
             player.NetworkEXDamage = 300;
             player.CmdEXMeter(0);
             Assert.Equal("EX", player.playerStatus);

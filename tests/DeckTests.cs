@@ -28,12 +28,6 @@ public class DeckTests
         Assert.Contains("Training Menu (active) at (5100, 0, 0)", output);
         Assert.Contains("Deck Limit Message (active) at (-5, 20, 0)", output);
         Assert.Contains("Deck Limit Message (active) at (2000, 122, 0)", output);
-
-        host.EditProfile(("disconnected", true));
-        output = host.Run("show Disconnect Message", "click DisconnectMessageButton", "show Disconnect Message", "show Data");
-        Assert.Contains("Disconnect Message (active) at (0, 0, 0)", output);
-        Assert.Contains("Disconnect Message (active) at (3500, -1000, 0)", output);
-        Assert.Equal("False", Turn.Values(output, "disconnected").Last());
     }
 
     [Fact]

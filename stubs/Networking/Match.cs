@@ -7,7 +7,7 @@ using UnityEngine.Networking.Types;
 
 namespace UnityEngine.Networking.Match
 {
-    public class BasicResponse { public bool success { get; set; } public string extendedInfo { get; set; } = ""; }
+    public class BasicResponse { public bool success { get; set; } }
     public class CreateMatchResponse : BasicResponse { public NetworkID networkId { get; set; } public NodeID nodeId { get; set; } }
     public class JoinMatchResponse : BasicResponse { public NetworkID networkId { get; set; } public NodeID nodeId { get; set; } }
     public class ListMatchResponse : BasicResponse { public List<MatchDesc> matches { get; set; } = new List<MatchDesc>(); }

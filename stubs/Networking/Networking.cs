@@ -9,7 +9,7 @@ using UnityEngine.Networking.Match;
 
 namespace UnityEngine.Networking
 {
-    [AttributeUsage(AttributeTargets.Field)] public class SyncVarAttribute : Attribute { public string hook; }
+    [AttributeUsage(AttributeTargets.Field)] public class SyncVarAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public class CommandAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public class ClientRpcAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public class ServerAttribute : Attribute { }
@@ -25,7 +25,6 @@ namespace UnityEngine.Networking
 
     public class NetworkConnection
     {
-        public int connectionId;
         public bool isLocal;
         public readonly List<GameObject> players = new List<GameObject>();
     }
@@ -46,7 +45,6 @@ namespace UnityEngine.Networking
     {
         uint dirty;
         public bool isServer { get { return NetworkServer.active; } }
-        public bool isClient { get { return NetworkServer.active || NetworkManager.clientActive; } }
         public bool isLocalPlayer { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id != null && id.owner != null && id.owner.isLocal; } }
         public bool hasAuthority { get { return isLocalPlayer || isServer; } }
         public NetworkInstanceId netId { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id == null ? default(NetworkInstanceId) : id.netId; } }
@@ -55,7 +53,6 @@ namespace UnityEngine.Networking
             if (!EqualityComparer<T>.Default.Equals(value, field)) dirty |= dirtyBit;
             field = value;
         }
-        public void ClearAllDirtyBits() { dirty = 0; }
 
         /// <summary>Every client copy is this one: the named Rpc runs here.</summary>
         protected void SendRPCInternal(NetworkWriter writer, int channelId, string rpcName) { Engine.Call(this, rpcName, Arguments(writer, rpcName)); }
@@ -84,7 +81,6 @@ namespace UnityEngine.Networking
         public void Write(short value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(int value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(bool value) { bytes.Add(value ? (byte)1 : (byte)0); }
-        public void Write(float value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(string value) {
             byte[] text = System.Text.Encoding.UTF8.GetBytes(value ?? "");
             WritePackedUInt32((uint)text.Length);
@@ -106,7 +102,6 @@ namespace UnityEngine.Networking
         public NetworkReader(NetworkWriter writer) : this(writer.ToArray()) { }
         public bool ReadBoolean() { return data[at++] != 0; }
         public short ReadInt16() { short value = BitConverter.ToInt16(data, at); at += 2; return value; }
-        public float ReadSingle() { float value = BitConverter.ToSingle(data, at); at += 4; return value; }
         internal object Read(Type type) {
             if (type == typeof(string)) return ReadString();
             if (type == typeof(bool)) return ReadBoolean();
@@ -162,7 +157,6 @@ namespace UnityEngine.Networking
         public GameObject playerPrefab;
         public string onlineScene = "", offlineScene = "";
         public int matchPort { get; set; } = 443;
-        public string matchHost = "";
         public NetworkMatch matchMaker;
         public NetworkClient client;
         NetworkConnection localConnection;
@@ -176,7 +170,7 @@ namespace UnityEngine.Networking
         public virtual NetworkClient StartHost() {
             NetworkServer.active = true;
             clientActive = true;
-            localConnection = new NetworkConnection { connectionId = 0, isLocal = true };
+            localConnection = new NetworkConnection { isLocal = true };
             NetworkServer.connections.Add(localConnection);
             client = new NetworkClient { connection = localConnection };
             Debug.Log("[network] hosting on port " + networkPort);
@@ -188,7 +182,7 @@ namespace UnityEngine.Networking
         /// <summary>Starts a client toward networkAddress:networkPort; the stand-in transport has no remote server and keeps trying.</summary>
         public NetworkClient StartClient() {
             clientActive = true;
-            client = new NetworkClient { connection = new NetworkConnection { connectionId = 1 } };
+            client = new NetworkClient { connection = new NetworkConnection() };
             Debug.Log("[network] client connecting to " + networkAddress + ":" + networkPort);
             return client;
         }
@@ -224,7 +218,7 @@ namespace UnityEngine.Networking
             if (matchMaker != null) Destroy(matchMaker);
             matchMaker = null;
         }
-        public void SetMatchHost(string newHost, int port, bool https) { matchHost = newHost; }
+        public void SetMatchHost(string newHost, int port, bool https) { }
 
         public virtual void OnServerAddPlayer(NetworkConnection conn, short playerControllerId) {
             GameObject player = (GameObject)Instantiate(playerPrefab, Vector3.zero, Quaternion.identity);

@@ -8,11 +8,10 @@ namespace MadCommons { public class MadDebug { } }
 
 public class EnergyBar : MonoBehaviour
 {
-    public int valueMin = 0, valueMax = 100;
+    public int valueMax = 100;
     public int valueCurrent { get; set; }
-    public float ValueF { get { return valueMax == valueMin ? 0 : (valueCurrent - valueMin) / (float)(valueMax - valueMin); } }
-    public void SetValueF(float value) { valueCurrent = valueMin + (int)System.Math.Round(System.Math.Clamp(value, 0f, 1f) * (valueMax - valueMin)); }
-    public void SetValueCurrent(int value) { valueCurrent = System.Math.Clamp(value, valueMin, valueMax); }
+    public void SetValueF(float value) { valueCurrent = (int)System.Math.Round(System.Math.Clamp(value, 0f, 1f) * valueMax); }
+    public void SetValueCurrent(int value) { valueCurrent = System.Math.Clamp(value, 0, valueMax); }
 }
 
 public class EnergyBarBase : MonoBehaviour

@@ -51,7 +51,6 @@ namespace UnityEngine
             float s = (float)Math.Sin(h);
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(h));
         }
-        public Vector3 eulerAngles { get { return new Vector3(0, (float)(Math.Atan2(2 * (w * y + x * z), 1 - 2 * (y * y + x * x)) * 180 / Math.PI), 0); } }
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
         public static Quaternion operator *(Quaternion a, Quaternion b) {
             return new Quaternion(
@@ -76,9 +75,9 @@ namespace UnityEngine
         public override string ToString() { return $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})"; }
     }
 
-    public enum KeyCode { None, A, C, D, G, S, T, X, Z, F6, Equals, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight }
-    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+    public enum KeyCode { A, C, D, G, S, T, X, Z, F6, Equals, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum TextAnchor { UpperCenter, MiddleCenter }
+    public enum AnimatorControllerParameterType { Trigger }
 
     public static class Time
     {
@@ -109,7 +108,6 @@ namespace UnityEngine
         public static bool GetButton(string name) { return buttons.ContainsKey(name); }
         public static float GetAxis(string name) { return buttons.TryGetValue(name, out float v) ? v : 0f; }
         public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-        public static bool GetKey(KeyCode key) { return keys.Contains(key); }
     }
 
     public static class Debug
@@ -144,13 +142,11 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, string> values = new Dictionary<string, string>();
         public static void SetString(string key, string value) { values[key] = value; }
-        public static string GetString(string key) { return values.TryGetValue(key, out string v) ? v : ""; }
     }
 
     public static class Screen
     {
-        public static int width = 1280, height = 720;
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+        public static void SetResolution(int w, int h, bool fullscreen) { }
     }
 
     public static class Random
@@ -159,7 +155,6 @@ namespace UnityEngine
         public static void InitState(int seed) { source = new System.Random(seed); }
         public static float value { get { return (float)source.NextDouble(); } }
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
 
     public class Sprite : Object { }
@@ -176,7 +171,6 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
     public class AnimatorControllerParameter
@@ -239,7 +233,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 offset { get; set; }
-        public bool isTrigger { get; set; } = true;
         public virtual bool OverlapPoint(Vector2 point) { return false; }
     }
 

@@ -22,7 +22,6 @@ namespace StandIn
         static string pendingScene;
 
         public static float Now;
-        public static int Frame;
         public static int LoadedLevel;
         public static string DataPath = ".";
         public static bool QuitRequested;
@@ -119,7 +118,6 @@ namespace StandIn
         static bool Runs(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
         public static void Step() {
-            Frame++;
             Now += FrameTime;
             bool more = true;
             while (more) {

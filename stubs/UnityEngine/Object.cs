@@ -82,7 +82,6 @@ namespace UnityEngine
             set { disabled = !value; if (value && gameObject != null && gameObject.activeInHierarchy) Engine.Awaken(this); }
         }
         internal bool awoken, started;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -113,9 +112,7 @@ namespace UnityEngine
             if (m == null) throw new MissingMethodException(GetType().Name, methodName);
             return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
         }
-        public void StopAllCoroutines() { routines.Clear(); }
 
-        public static void print(object message) { Debug.Log(message); }
     }
 
     /// <summary>A running coroutine: steps once a frame, honours WaitForSeconds and nested routines.</summary>
@@ -146,7 +143,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true, keepOnLoad;
-        public bool activeSelf { get { return selfActive; } }
         internal Func<GameObject> factory;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
@@ -236,7 +232,6 @@ namespace UnityEngine
         Quaternion localRot = Quaternion.identity;
 
         public Vector3 localPosition { get { return local; } set { local = value; } }
-        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 position {
             get { return parentTransform == null ? local : parentTransform.position + parentTransform.rotation * local; }
             set { local = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position); }
@@ -261,8 +256,6 @@ namespace UnityEngine
             foreach (Transform c in children) if (c.gameObject.name == name && !c.destroyed) return c;
             return null;
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 

@@ -88,12 +88,11 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged { get; } = new SliderEvent();
-        public float minValue = 0f, maxValue = 1f;
         float current;
         public float value {
             get { return current; }
             set {
-                float v = System.Math.Clamp(value, minValue, maxValue);
+                float v = System.Math.Clamp(value, 0f, 1f);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
