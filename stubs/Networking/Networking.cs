@@ -47,7 +47,6 @@ namespace UnityEngine.Networking
         public bool isServer { get { return NetworkServer.active; } }
         public bool isLocalPlayer { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id != null && id.owner != null && id.owner.isLocal; } }
         public bool hasAuthority { get { return isLocalPlayer || isServer; } }
-        public NetworkInstanceId netId { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id == null ? default(NetworkInstanceId) : id.netId; } }
         protected uint syncVarDirtyBits { get { return dirty; } }
         protected void SetSyncVar<T>(T value, ref T field, uint dirtyBit) {
             if (!EqualityComparer<T>.Default.Equals(value, field)) dirty |= dirtyBit;
@@ -79,7 +78,6 @@ namespace UnityEngine.Networking
     {
         internal readonly List<byte> bytes = new List<byte>();
         public void Write(short value) { bytes.AddRange(BitConverter.GetBytes(value)); }
-        public void Write(int value) { bytes.AddRange(BitConverter.GetBytes(value)); }
         public void Write(bool value) { bytes.Add(value ? (byte)1 : (byte)0); }
         public void Write(string value) {
             byte[] text = System.Text.Encoding.UTF8.GetBytes(value ?? "");

@@ -71,7 +71,6 @@ namespace UnityEngine
             }
             return default(T);
         }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
     }
 
     public class Behaviour : Component
@@ -149,7 +148,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         internal GameObject(string name, bool rect, bool live = true) {
             this.name = name;

@@ -55,7 +55,6 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
     }
 
