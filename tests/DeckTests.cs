@@ -6,9 +6,9 @@ namespace Tests;
 /// <summary>The title prompts, the deck editor, the nine decks and the hex editor (T8-T11).</summary>
 public class DeckTests
 {
+    static readonly string[] ShowEditor = { "click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button" };
     // A new profile's Deck 1 is the Sample Deck: these start from it emptied.
-    static readonly string[] OpenEditor = { "click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button",
-        "click DeleteDeckButton", "click DeckOKButton" };
+    static readonly string[] OpenEditor = ShowEditor.Concat(new[] { "click DeleteDeckButton", "click DeckOKButton" }).ToArray();
 
     static string[] Script(params IEnumerable<string>[] parts) { return parts.SelectMany(p => p).ToArray(); }
 
@@ -82,8 +82,7 @@ public class DeckTests
     [Fact]
     public void NineDecksWrapAndKeepTheirOwnCards() {
         using var host = new HostRun();
-        string sample = host.Run("click TutorialSkipButton", "click Deck Button", "wait 0.5", "click Deck Exit Button",
-            "click DeckButtonRight", "click DeckButtonLeft", "show CardCount", "show Data");
+        string sample = host.Run(Script(ShowEditor, new[] { "click DeckButtonRight", "click DeckButtonLeft", "show CardCount", "show Data" }));
         Assert.Contains("Text: \"39/40\"", sample);
         Assert.Equal(Turn.Values(sample, "deck1").Single(), Turn.Values(sample, "deckList").Single());
         Assert.Contains("deck1Name=\"Sample Deck\"", sample);
