@@ -353,6 +353,7 @@ public class Advance : NetworkBehaviour {
                     tile15.tileStatus(t15status, false);
 
                     advanceRecall = false;
+                    advanceTimer = 0;
                     tier = 0;
 
                     // Server-side repeat of this revert, relayed to all clients by RpcP2ResetT1.
@@ -1627,15 +1628,15 @@ public class Advance : NetworkBehaviour {
             {
                 tier = 1; //Two rows
             }
-            if (tile3.playerTile == 1 && tile2.playerTile == 1)
+            if (tile3.playerTile == 2 && tile2.playerTile == 2)
             {
                 tier = 2; //Three rows
             }
-            if (tile6.playerTile == 1 && tile5.playerTile == 1)
+            if (tile15.playerTile == 2 && tile14.playerTile == 2)
             {
                 tier = 2; //Three rows
             }
-            if (tile9.playerTile == 1 && tile8.playerTile == 1)
+            if (tile9.playerTile == 2 && tile8.playerTile == 2)
             {
                 tier = 2; //Three rows
             }
@@ -1734,6 +1735,7 @@ public class Advance : NetworkBehaviour {
 
         advanceRecall = false;
 
+        advanceTimer = 0;
         tier = 0;
 
         RpcResetColors();
@@ -1850,6 +1852,7 @@ public class Advance : NetworkBehaviour {
 
         advanceRecall = false;
 
+        advanceTimer = 0;
         tier = 0;
 
         RpcResetColors();

@@ -205,19 +205,19 @@ public partial class AttackList : NetworkBehaviour {
 			hitBoxScript.stunNumber = 0;
 			if(i == 1){
 				hitBoxScript.reflectBeam = true;
+				hitBoxScript.HitBoxDecay (2.5f);
+				hitBoxTransform = hitBox.transform;
+				hitBoxCollider = hitBox.GetComponent<BoxCollider2D> ();
+				hitBoxTransform.localPosition = new Vector2 (0, 0);
+				
+				hitBoxCollider.size = new Vector2 (10, 10);
+				hitBoxCollider.offset = new Vector2 (0, 0);
+				hitBoxScript.playerInt = playerNum;
+				hitBoxScript.knockback = 6;
+				hitBoxScript.damageValue = DamageCalc(130,1);
+				hitBoxScript.damageOrHeal = "damage";
+				hitBoxScript.stunNumber = 1;
 			} 
-			hitBoxScript.HitBoxDecay (2.5f);
-			hitBoxTransform = hitBox.transform;
-			hitBoxCollider = hitBox.GetComponent<BoxCollider2D> ();
-			hitBoxTransform.localPosition = new Vector2 (0, 0);
-			
-			hitBoxCollider.size = new Vector2 (10, 10);
-			hitBoxCollider.offset = new Vector2 (0, 0);
-			hitBoxScript.playerInt = playerNum;
-			hitBoxScript.knockback = 6;
-			hitBoxScript.damageValue = DamageCalc(130,1);
-			hitBoxScript.damageOrHeal = "damage";
-			hitBoxScript.stunNumber = 1;
 
 		}
 	}
@@ -261,18 +261,18 @@ public partial class AttackList : NetworkBehaviour {
 					break;
 					
 				}
+				hitBoxScript.HitBoxDecay (2.5f);
+				hitBoxTransform = hitBox.transform;
+				hitBoxCollider = hitBox.GetComponent<BoxCollider2D> ();
+				hitBoxTransform.localPosition = new Vector3 (0, 0, 0);
+				hitBoxScript.knockback = 6;
+				hitBoxCollider.size = new Vector2 (10, 10);
+				hitBoxCollider.offset = new Vector2 (0, 0);
+				hitBoxScript.playerInt = playerNum;
+				hitBoxScript.damageValue = DamageCalc(130,1);
+				hitBoxScript.damageOrHeal = "damage";
+				hitBoxScript.stunNumber = 1;
 			} 
-			hitBoxScript.HitBoxDecay (2.5f);
-			hitBoxTransform = hitBox.transform;
-			hitBoxCollider = hitBox.GetComponent<BoxCollider2D> ();
-			hitBoxTransform.localPosition = new Vector3 (0, 0, 0);
-			hitBoxScript.knockback = 6;
-			hitBoxCollider.size = new Vector2 (10, 10);
-			hitBoxCollider.offset = new Vector2 (0, 0);
-			hitBoxScript.playerInt = playerNum;
-			hitBoxScript.damageValue = DamageCalc(130,1);
-			hitBoxScript.damageOrHeal = "damage";
-			hitBoxScript.stunNumber = 1;
 		}
 	}
 	#endregion Counter

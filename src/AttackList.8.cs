@@ -54,9 +54,7 @@ public partial class AttackList : NetworkBehaviour
 				hitBoxScript.stunNumber=1;
 				
 				yield return new WaitForSeconds(.1f);
-				if(!turnBar.gamePaused){
-					count+=1;
-				}
+				count+=1;
 				
 			}
 			else{
@@ -365,9 +363,7 @@ public partial class AttackList : NetworkBehaviour
 				hitBoxScript.stunNumber=1;
 				
 				yield return new WaitForSeconds(.1f);
-				if(!turnBar.gamePaused){
-					count+=1;
-				}
+				count+=1;
 			}
 			else{
 				yield return new WaitForSeconds(.1f);	

@@ -118,7 +118,7 @@ public partial class AttackList : NetworkBehaviour
         {
             if (textTimer < 2f)
             {
-                textTimer += Time.fixedDeltaTime;
+                textTimer += Time.deltaTime;
             }
 
             if (textTimer >= 2f)

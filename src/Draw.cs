@@ -392,7 +392,7 @@ public class Draw : MonoBehaviour {
                         slot1Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot1Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -419,7 +419,7 @@ public class Draw : MonoBehaviour {
                         slot2Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot2Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -445,7 +445,7 @@ public class Draw : MonoBehaviour {
                         slot3Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot3Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -471,7 +471,7 @@ public class Draw : MonoBehaviour {
                         slot4Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot4Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -497,7 +497,7 @@ public class Draw : MonoBehaviour {
                         slot5Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot5Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -523,7 +523,7 @@ public class Draw : MonoBehaviour {
                         slot6Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot6Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -549,7 +549,7 @@ public class Draw : MonoBehaviour {
                         slot7Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot7Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -575,7 +575,7 @@ public class Draw : MonoBehaviour {
                         slot8Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot8Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -601,7 +601,7 @@ public class Draw : MonoBehaviour {
                         slot9Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot9Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {
@@ -627,7 +627,7 @@ public class Draw : MonoBehaviour {
                         slot10Text.text = efficientCost.ToString();
                     }
 
-                    if (computed.fuelCost > turnBar.fuel) {
+                    if (computed.fuelCost > turnBar.fuel + (player.energyEfficiency ? 1 : 0)) {
                         slot10Text.color = new Color(255, 0, 0, 255);
                     }
                     else if (player.energyEfficiency) {

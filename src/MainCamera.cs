@@ -27,6 +27,8 @@ public void CameraShake(float amount, float length)
 	{
 
 		shakeAmount = amount;
+		CancelInvoke("BeginShake");
+		CancelInvoke("StopShake");
 		InvokeRepeating("BeginShake", 0, .01f);
 		Invoke("StopShake", length);
 		}
@@ -55,7 +57,7 @@ public void CameraShake(float amount, float length)
                 AnalogGlitch.aGlitch.scanLineJitter = .25f;
                 AnalogGlitch.aGlitch.colorDrift = .1f;
             }
-            if (shakeAmount>1 && shakeAmount<2)
+            if (shakeAmount>1 && shakeAmount<=2)
             {
                 AnalogGlitch.aGlitch.scanLineJitter = .37f;
                 AnalogGlitch.aGlitch.colorDrift = .3f;

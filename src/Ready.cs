@@ -27,7 +27,6 @@ public class Ready : NetworkBehaviour
     {
         Debug.Log("AnimReady called");
         RpcAnimateReady();
-        FindObjectOfType<AudioManager>().Play("Ready");
     }
 
     [ClientRpc]

@@ -127,14 +127,14 @@ public class TouchControls : MonoBehaviour {
 
         if (player == null) {
 
-            if (GameObject.Find("Player1").GetComponent<Player>().isLocalPlayer == true) {
+            if (GameObject.Find("Player1") != null && GameObject.Find("Player1").GetComponent<Player>().isLocalPlayer == true) {
                 player = GameObject.Find("Player1").GetComponent<Player>();
                 attackList = player.GetComponent<AttackList>();
                 draw = GameObject.Find("Disk Drive").GetComponent<Draw>();
                 options = GameObject.Find("Options").GetComponent<InGameOptions>();
 
             }
-            else if (GameObject.Find("Player2").GetComponent<Player>().isLocalPlayer == true) {
+            else if (GameObject.Find("Player2") != null && GameObject.Find("Player2").GetComponent<Player>().isLocalPlayer == true) {
                 player = GameObject.Find("Player2").GetComponent<Player>();
                 attackList = player.GetComponent<AttackList>();
                 draw = GameObject.Find("Disk Drive").GetComponent<Draw>();
