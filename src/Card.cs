@@ -39,7 +39,7 @@ public class Card : MonoBehaviour, System.IComparable<Card> {
         {
             if (damage == other.damage)
             {
-                return ((damage - other.damage) * -1) + (cardIndex);
+                return ((damage - other.damage) * -1) + (cardIndex - other.cardIndex);
             }
             else
                 return damage - other.damage;

@@ -61,7 +61,7 @@ public class DeckTests
                     damage: int.Parse(m.Groups[4].Value), element: m.Groups[5].Value)).ToList()).ToList();
         Assert.All(shown, cards => Assert.Equal(15, cards.Count));
         bool Ordered<T>(List<T> list, Func<T, T, bool> inOrder) => list.Zip(list.Skip(1)).All(p => inOrder(p.First, p.Second));
-        Assert.True(Ordered(shown[0], (a, b) => a.damage <= b.damage));
+        Assert.True(Ordered(shown[0], (a, b) => a.damage < b.damage || a.damage == b.damage && a.index < b.index));
         Assert.True(Ordered(shown[1], (a, b) => a.index <= b.index));
         Assert.True(Ordered(shown[2], (a, b) => a.fuel <= b.fuel));
         Assert.True(Ordered(shown[3], (a, b) => string.Compare(a.name, b.name) <= 0));
