@@ -226,7 +226,7 @@ public class Collection : MonoBehaviour {
 		GameObject.Find ("Deck Editor").GetComponent<DeckEditor> ().enabled = true;
 
 		//Default Collection First Time
-		if (collection.Count < 999) {
+		if (collection.Count < 1) {
 			collection = new List<int> ();
 			collection.Add (-5);
 			collection.Add (-4);

@@ -50,6 +50,13 @@ public class DeckTests
     }
 
     [Fact]
+    public void SavedCollectionIsKept() {
+        using var host = HostRun.WithProfile(("collectionList", new List<int> { 3, 4, 5 }));
+        string output = host.Run(Script(ShowEditor, new[] { "show Collection" }));
+        Assert.Contains("collection=[3,4,5] ", output);
+    }
+
+    [Fact]
     public void SortModesOrderTheDeck() {
         using var host = new HostRun();
         var add = Enumerable.Range(0, 3).SelectMany(page => Enumerable.Range(1, 5).Select(slot => "click Collection Slot " + slot).Append("click CollectionDown"));
