@@ -380,7 +380,7 @@ public class Deck : MonoBehaviour {
 		Data.data.deckList = deck;
 		Data.data.Save();
 
-        if(deck.Count % 5 == 0 && deck.Count >= 5)
+        if(deckButton * 5 >= new HashSet<int>(deck).Count)
             deckButton--;
         if(deckButton < 0)
             deckButton = 0;

@@ -50,6 +50,17 @@ public class DeckTests
     }
 
     [Fact]
+    public void RemovingACopyKeepsTheDeckPage() {
+        using var host = new HostRun();
+        // Cards 1-7 make two deck pages; card 6 opens page 2 with two copies, and removing one leaves 10 cards.
+        string output = host.Run(Script(OpenEditor, new[] { "click CollectionDown" }, Enumerable.Range(1, 5).Select(slot => "click Collection Slot " + slot),
+            new[] { "click CollectionDown" }, Times(2, "click Collection Slot 1"), Times(4, "click Collection Slot 2"),
+            new[] { "click DeckDown", "click Deck Slot 1", "show CardCount", "show Deck Slot 1" }));
+        Assert.Contains("Text: \"10/40\"", output);
+        Assert.Contains("Card: cardIndex=6 ", output);
+    }
+
+    [Fact]
     public void SavedCollectionIsKept() {
         using var host = HostRun.WithProfile(("collectionList", new List<int> { 3, 4, 5 }));
         string output = host.Run(Script(ShowEditor, new[] { "show Collection" }));
