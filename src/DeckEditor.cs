@@ -57,14 +57,14 @@ public class DeckEditor : MonoBehaviour
 
         Data.data.Load();
 
+        PlayerDisconnected(Data.data.disconnected);
+
         if (!Data.data.tutorialFinished)
         {
             PromptTutorial();
         }
 
         deck.deckNumber = Data.data.deckNumber;
-
-        PlayerDisconnected(Data.data.disconnected);
        
 
         if(Data.data.deckNumber <= 0)

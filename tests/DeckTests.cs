@@ -134,3 +134,17 @@ public class DeckTests
         Assert.DoesNotContain("[exception]", output);
     }
 }
+
+/// <summary>What the title's prompts select, read from the stand-in's event system.</summary>
+[Collection("in-process host")]
+public class DeckPromptSelection
+{
+    [Fact]
+    public void FirstStartSelectsTheTutorialPrompt() {
+        using var host = new HostRun();
+        string selected = null;
+        host.RunHere(new[] { "# started" }, () =>
+            selected = UnityEngine.Object.FindObjectOfType<UnityEngine.EventSystems.EventSystem>().currentSelectedGameObject.name);
+        Assert.Equal("TutorialOKButton", selected);
+    }
+}
