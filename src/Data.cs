@@ -190,6 +190,7 @@ public class Data : MonoBehaviour {
     }
 
     public void Load() {
+        tutorialDeck = new List<int>(new[]{12, 4, 21, 22, 18, 18, 18, 18, 18, 18});
         if(File.Exists(Application.persistentDataPath + "/playerInfo.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new PlayerDataBinder();
@@ -205,7 +206,6 @@ public class Data : MonoBehaviour {
             hexList = player.hexList;
             deckName = player.deckName;
             deckType = player.deckType;
-            tutorialDeck = new List<int>(new[]{12, 4, 21, 22, 18, 18, 18, 18, 18, 18});
             sfxVolume = player.sfxVolume;
             musicVolume = player.musicVolume;
             onFirstLoad = player.onFirstLoad;
