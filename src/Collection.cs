@@ -544,6 +544,9 @@ public class Collection : MonoBehaviour {
 
 	//Adds Cards to Deck
 	public void AddCard(int slotNumber){
+		if (slotNumber > cardDestroy.Count) {
+			return;
+		}
 		FindObjectOfType<AudioManager> ().Play ("MenuConfirm");
 		if (deck.deck.Count >= 40) {
 			deck.deckNumberText.color = Color.white;
@@ -592,6 +595,9 @@ public class Collection : MonoBehaviour {
 
 	//Adds Hexes to Deck
 	public void AddHex(int slotNumber){
+		if (slotNumber > hexDestroy.Count) {
+			return;
+		}
 		FindObjectOfType<AudioManager> ().Play ("MenuConfirm");
 		deck.tempHexes.Clear ();
 		if (slotNumber == 1) {
