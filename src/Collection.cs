@@ -935,7 +935,7 @@ public class Collection : MonoBehaviour {
 		tempHexCollection.Clear ();
 		//Not Saving It Because It Saved In Deck
 		//Button Reset
-		collectionButton = 0;
+		hexCollectionButton = 0;
 		//Clear Highlight
 		hexArt.overrideSprite = Resources.Load<Sprite> ("Sprites/UI/Blank");
 		hexNameH.text = "   ";
