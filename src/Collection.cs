@@ -226,7 +226,7 @@ public class Collection : MonoBehaviour {
 		GameObject.Find ("Deck Editor").GetComponent<DeckEditor> ().enabled = true;
 
 		//Default Collection First Time
-		if (collection.Count < 999) {
+		if (collection.Count < 1) {
 			collection = new List<int> ();
 			collection.Add (-5);
 			collection.Add (-4);
@@ -544,6 +544,9 @@ public class Collection : MonoBehaviour {
 
 	//Adds Cards to Deck
 	public void AddCard(int slotNumber){
+		if (slotNumber > cardDestroy.Count) {
+			return;
+		}
 		FindObjectOfType<AudioManager> ().Play ("MenuConfirm");
 		if (deck.deck.Count >= 40) {
 			deck.deckNumberText.color = Color.white;
@@ -592,6 +595,9 @@ public class Collection : MonoBehaviour {
 
 	//Adds Hexes to Deck
 	public void AddHex(int slotNumber){
+		if (slotNumber > hexDestroy.Count) {
+			return;
+		}
 		FindObjectOfType<AudioManager> ().Play ("MenuConfirm");
 		deck.tempHexes.Clear ();
 		if (slotNumber == 1) {
@@ -929,7 +935,7 @@ public class Collection : MonoBehaviour {
 		tempHexCollection.Clear ();
 		//Not Saving It Because It Saved In Deck
 		//Button Reset
-		collectionButton = 0;
+		hexCollectionButton = 0;
 		//Clear Highlight
 		hexArt.overrideSprite = Resources.Load<Sprite> ("Sprites/UI/Blank");
 		hexNameH.text = "   ";

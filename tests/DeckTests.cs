@@ -50,6 +50,24 @@ public class DeckTests
     }
 
     [Fact]
+    public void RemovingACopyKeepsTheDeckPage() {
+        using var host = new HostRun();
+        // Cards 1-7 make two deck pages; card 6 opens page 2 with two copies, and removing one leaves 10 cards.
+        string output = host.Run(Script(OpenEditor, new[] { "click CollectionDown" }, Enumerable.Range(1, 5).Select(slot => "click Collection Slot " + slot),
+            new[] { "click CollectionDown" }, Times(2, "click Collection Slot 1"), Times(4, "click Collection Slot 2"),
+            new[] { "click DeckDown", "click Deck Slot 1", "show CardCount", "show Deck Slot 1" }));
+        Assert.Contains("Text: \"10/40\"", output);
+        Assert.Contains("Card: cardIndex=6 ", output);
+    }
+
+    [Fact]
+    public void SavedCollectionIsKept() {
+        using var host = HostRun.WithProfile(("collectionList", new List<int> { 3, 4, 5 }));
+        string output = host.Run(Script(ShowEditor, new[] { "show Collection" }));
+        Assert.Contains("collection=[3,4,5] ", output);
+    }
+
+    [Fact]
     public void SortModesOrderTheDeck() {
         using var host = new HostRun();
         var add = Enumerable.Range(0, 3).SelectMany(page => Enumerable.Range(1, 5).Select(slot => "click Collection Slot " + slot).Append("click CollectionDown"));
@@ -61,7 +79,7 @@ public class DeckTests
                     damage: int.Parse(m.Groups[4].Value), element: m.Groups[5].Value)).ToList()).ToList();
         Assert.All(shown, cards => Assert.Equal(15, cards.Count));
         bool Ordered<T>(List<T> list, Func<T, T, bool> inOrder) => list.Zip(list.Skip(1)).All(p => inOrder(p.First, p.Second));
-        Assert.True(Ordered(shown[0], (a, b) => a.damage <= b.damage));
+        Assert.True(Ordered(shown[0], (a, b) => a.damage < b.damage || a.damage == b.damage && a.index < b.index));
         Assert.True(Ordered(shown[1], (a, b) => a.index <= b.index));
         Assert.True(Ordered(shown[2], (a, b) => a.fuel <= b.fuel));
         Assert.True(Ordered(shown[3], (a, b) => string.Compare(a.name, b.name) <= 0));
@@ -114,5 +132,19 @@ public class DeckTests
         Assert.Contains("HexNameH (active) at (2, 0, 0)\n  Text: \"Hover\"", output);
         Assert.Contains("Hex Collection 1 (active) at (2, 0, 0)\n  Image: sprite=none color=RGBA(1, 1, 1, 1)\n  Button: interactable=True enabled=True\n  Hex: hexIndex=6 ", output);
         Assert.DoesNotContain("[exception]", output);
+    }
+}
+
+/// <summary>What the title's prompts select, read from the stand-in's event system.</summary>
+[Collection("in-process host")]
+public class DeckPromptSelection
+{
+    [Fact]
+    public void FirstStartSelectsTheTutorialPrompt() {
+        using var host = new HostRun();
+        string selected = null;
+        host.RunHere(new[] { "# started" }, () =>
+            selected = UnityEngine.Object.FindObjectOfType<UnityEngine.EventSystems.EventSystem>().currentSelectedGameObject.name);
+        Assert.Equal("TutorialOKButton", selected);
     }
 }
