@@ -207,7 +207,7 @@ public class Draw : MonoBehaviour {
     }
 
     public void DeckReset() {
-        deck = new List<int>(Data.data.deckList);
+        deck = new List<int>(Data.data.gamemode == "Tutorial" ? Data.data.tutorialDeck : Data.data.deckList);
         activeCards = 5;
         drawHand = new List<int>(0);
 
