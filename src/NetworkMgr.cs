@@ -256,6 +256,7 @@ public class NetworkMgr : NetworkManager {
 	public override void OnMatchCreate(CreateMatchResponse matchResponse) {
 		if (state == NetworkCtrlState.TRYING_TO_DC) {
 			onDC();
+			return;
 		}
 		if (matchResponse.success) {
 			Debug.Log("Create match succeeded");
@@ -284,15 +285,16 @@ public class NetworkMgr : NetworkManager {
 		Debug.Log("OnClientDisconnect");
 		if (state == NetworkCtrlState.JOINING || state == NetworkCtrlState.JOINED || state == NetworkCtrlState.PLAYING_AS_CLIENT) {
 			chState(NetworkCtrlState.REJOINING_NEW_GAME);
-				if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
+				if (FindObjectOfType<VS> () != null && FindObjectOfType<VS> ().p1Wins != 2 && FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
 				}
 				Data.data.Save ();
 			} 
 			onDC();
+			return;
 		}
-		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
+		if (FindObjectOfType<VS> () != null && FindObjectOfType<VS> ().p1Wins != 2 && FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;
 			}
@@ -311,15 +313,16 @@ public class NetworkMgr : NetworkManager {
 		Debug.Log("A client has disconnected.");
 		if (state == NetworkCtrlState.PLAYING_AS_HOST) {
 			chState(NetworkCtrlState.CLIENT_DISCONNECTED_IN_GAME);
-			if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
+			if (FindObjectOfType<VS> ().p1Wins != 2 && FindObjectOfType<VS> ().p2Wins != 2) {
 				if (FindObjectOfType<VS> ().winner == false) {
 					Data.data.disconnected = true;
 				}
 				Data.data.Save ();
 			} 
 			onDC();
+			return;
 		}
-		if (FindObjectOfType<VS> ().p1Wins != 2 || FindObjectOfType<VS> ().p2Wins != 2) {
+		if (FindObjectOfType<VS> ().p1Wins != 2 && FindObjectOfType<VS> ().p2Wins != 2) {
 			if (FindObjectOfType<VS> ().winner == false) {
 				Data.data.disconnected = true;
 			}
