@@ -16,6 +16,7 @@ public class MainLobbyManager : NetworkLobbyManager
     public bool player2;
     public bool gamePlayer1;
     public bool gamePlayer2;
+    NetworkConnection player2Connection;
 
     void Awake()
     {
@@ -91,21 +92,19 @@ public class MainLobbyManager : NetworkLobbyManager
         if (!player1)
         {
             lobbyPlayer = (GameObject)Instantiate(lobbyPlayerObjectPrefab, new Vector2(-600, -22), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, lobbyPlayer, playerControllerId);
             player1 = true;
             return lobbyPlayer;
         }
         else if (!player2)
         {
             lobbyPlayer = (GameObject)Instantiate(lobbyPlayerObjectPrefab, new Vector2(-600, -22), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, lobbyPlayer, playerControllerId);
             player2 = true;
+            player2Connection = conn;
             return lobbyPlayer;
         }
         else
         {
             spectator = (GameObject)Instantiate(spectatorPrefab, new Vector2(-6.5f, 3f), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, spectator, playerControllerId);
             return spectator;
         }
         
@@ -114,28 +113,30 @@ public class MainLobbyManager : NetworkLobbyManager
     {
         if (!gamePlayer1)
         {
-            player = (GameObject)Instantiate(lobbyPlayerObjectPrefab, new Vector2(-78, -22), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, player, playerControllerId);
+            player = (GameObject)Instantiate(playerObjectPrefab, new Vector2(-78, -22), Quaternion.identity);
             gamePlayer1 = true;
             return player;
         }
         else if (!gamePlayer2)
         {
-            player = (GameObject)Instantiate(lobbyPlayerObjectPrefab, new Vector2(78, -22), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, player, playerControllerId);
+            player = (GameObject)Instantiate(playerObjectPrefab, new Vector2(78, -22), Quaternion.identity);
             gamePlayer2 = true;
             return player;
         }
         else
         {
             spectator = (GameObject)Instantiate(spectatorPrefab, new Vector2(-6.5f, 3f), Quaternion.identity);
-            NetworkServer.AddPlayerForConnection(conn, spectator, playerControllerId);
             return spectator;
         }
     }
 
     public override void OnServerAddPlayer(NetworkConnection conn, short playerControllerId)
     {
+        if (Application.loadedLevelName == lobbyScene)
+        {
+            base.OnServerAddPlayer(conn, playerControllerId);
+            return;
+        }
         //--------------------------------------------------------------------------------
         // FIRST CONNECTED 
         //--------------------------------------------------------------------------------
@@ -152,9 +153,10 @@ public class MainLobbyManager : NetworkLobbyManager
         {
             if (!player2)
             {
-                player = (GameObject)Instantiate(playerPrefab, new Vector2(78, -22), Quaternion.identity);
+                player = (GameObject)Instantiate(playerObjectPrefab, new Vector2(78, -22), Quaternion.identity);
                 NetworkServer.AddPlayerForConnection(conn, player, playerControllerId);
                 player2 = true;
+                player2Connection = conn;
             }
             else
             {
@@ -162,6 +164,16 @@ public class MainLobbyManager : NetworkLobbyManager
                 NetworkServer.AddPlayerForConnection(conn, spectator, playerControllerId);
             }
         }
+    }
+
+    public override void OnServerDisconnect(NetworkConnection conn)
+    {
+        if (conn == player2Connection)
+        {
+            player2 = false;
+            gamePlayer2 = false;
+        }
+        base.OnServerDisconnect(conn);
     }
 
     public override void OnStopHost()

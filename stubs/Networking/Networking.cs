@@ -240,6 +240,7 @@ namespace UnityEngine.Networking
 
     public class NetworkLobbyManager : NetworkManager
     {
+        public string lobbyScene = "";
         public virtual GameObject OnLobbyServerCreateLobbyPlayer(NetworkConnection conn, short playerControllerId) { return null; }
         public virtual GameObject OnLobbyServerCreateGamePlayer(NetworkConnection conn, short playerControllerId) { return null; }
     }

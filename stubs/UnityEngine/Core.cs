@@ -133,6 +133,7 @@ namespace UnityEngine
     public static class Application
     {
         public static int loadedLevel { get { return Engine.LoadedLevel; } }
+        public static string loadedLevelName { get { return Engine.SceneName(Engine.LoadedLevel); } }
         public static string persistentDataPath { get { return Engine.DataPath; } }
         public static void OpenURL(string url) { Console.WriteLine("[OpenURL] " + url); }
         public static void Quit() { Console.WriteLine("[Application.Quit]"); Engine.Quit(); }
