@@ -13,6 +13,7 @@ public class MainNetworkManager : NetworkManager {
     string playerName;
     public bool player1;
     public bool player2;
+    NetworkConnection player2Connection;
 
 
     void Update()
@@ -105,6 +106,7 @@ public class MainNetworkManager : NetworkManager {
                 player = (GameObject)Instantiate(playerPrefab, new Vector2(78, -22), Quaternion.identity);
                 NetworkServer.AddPlayerForConnection(conn, player, playerControllerId);
                 player2 = true;
+                player2Connection = conn;
             }
             else
             {
@@ -112,6 +114,15 @@ public class MainNetworkManager : NetworkManager {
                 NetworkServer.AddPlayerForConnection(conn, spectator, playerControllerId);
             }
         }
+    }
+
+    public override void OnServerDisconnect(NetworkConnection conn)
+    {
+        if (conn == player2Connection)
+        {
+            player2 = false;
+        }
+        base.OnServerDisconnect(conn);
     }
 
     public override void OnStopHost()
