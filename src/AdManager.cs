@@ -20,7 +20,7 @@ public class AdManager : MonoBehaviour {
     }
 
     public void ShowRewardedAd() {
-        if (Advertisement.IsReady()) {
+        if (Advertisement.IsReady("rewardedVideo")) {
             var options = new ShowOptions { resultCallback = HandleResult };
             Advertisement.Show("rewardedVideo", options);
         }

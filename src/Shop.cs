@@ -48,7 +48,6 @@ public class Shop : MonoBehaviour {
 	void Update () {
 		if (optionsToggle == true && Input.GetButtonDown("Back")) {
 			OpenCloseShop();
-			FindObjectOfType<AudioManager>().Play("MenuDeny");
 		}
 	}
 

@@ -22,7 +22,6 @@ public class Social : MonoBehaviour {
     void Update () {
 		if (optionsToggle == true && Input.GetButtonDown("Back")) {
 			OpenCloseSocial();
-			FindObjectOfType<AudioManager>().Play("MenuDeny");
 		}
 	}
 

@@ -11,6 +11,7 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static bool IsReady() { return true; }
+        public static bool IsReady(string placementId) { return true; }
         public static void Show(string placementId, ShowOptions options) {
             Console.WriteLine("[ads] showing " + placementId);
             options?.resultCallback?.Invoke(ShowResult.Finished);
