@@ -526,7 +526,6 @@ public class Deck : MonoBehaviour {
 
     public void DeckButtonDown()
     {
-        int tempDeckButton = deckButton + 1;
         if(tempDeck.Count <= 5)
             deckButton = deckButton;
         else
