@@ -1098,12 +1098,12 @@ public class Deck : MonoBehaviour {
 	    }
     }
 
-    public void DeckSwitch(int deckNum)
+    public void DeckSwitch(int step)
     {
         if(gameSearch)
             return;
 
-        int tempDeckNumber = deckNumber + deckNum;
+        int tempDeckNumber = deckNumber + step;
         
         if(tempDeckNumber > 9)
         {
@@ -1122,7 +1122,7 @@ public class Deck : MonoBehaviour {
 
         if(deckNumber == 1)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck2 = deck;
                 Data.data.hex2 = hexes;
@@ -1152,7 +1152,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck9 = deck;
                 Data.data.hex9 = hexes;
@@ -1188,7 +1188,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 2)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck3 = deck;
                 Data.data.hex3 = hexes;
@@ -1219,7 +1219,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck1 = deck;
                 Data.data.hex1 = hexes;
@@ -1252,7 +1252,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 3)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck4 = deck;
                 Data.data.hex4 = hexes;
@@ -1283,7 +1283,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck2 = deck;
                 Data.data.hex2 = hexes;
@@ -1317,7 +1317,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 4)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck5 = deck;
                 Data.data.hex5 = hexes;
@@ -1348,7 +1348,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck3 = deck;
                 Data.data.hex3 = hexes;
@@ -1382,7 +1382,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 5)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck6 = deck;
                 Data.data.hex6 = hexes;
@@ -1412,7 +1412,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck4 = deck;
                 Data.data.hex4 = hexes;
@@ -1445,7 +1445,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 6)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck7 = deck;
                 Data.data.hex7 = hexes;
@@ -1475,7 +1475,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck5 = deck;
                 Data.data.hex5 = hexes;
@@ -1508,7 +1508,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 7)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck8 = deck;
                 Data.data.hex8 = hexes;
@@ -1538,7 +1538,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck6 = deck;
                 Data.data.hex6 = hexes;
@@ -1570,7 +1570,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 8)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck9 = deck;
                 Data.data.hex9 = hexes;
@@ -1600,7 +1600,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck7 = deck;
                 Data.data.hex7 = hexes;
@@ -1633,7 +1633,7 @@ public class Deck : MonoBehaviour {
         }
         else if(deckNumber == 9)
         {
-            if(deckNum < 0)
+            if(step < 0)
             {
                 Data.data.deck1 = deck;
                 Data.data.hex1 = hexes;
@@ -1663,7 +1663,7 @@ public class Deck : MonoBehaviour {
                 FindObjectOfType<Options>().ChangeTaunt();
                 FindObjectOfType<Options>().ResetIdle();
             }
-            else if(deckNum > 0)
+            else if(step > 0)
             {
                 Data.data.deck8 = deck;
                 Data.data.hex8 = hexes;
