@@ -435,8 +435,8 @@ public class Collection : MonoBehaviour {
 	//Collection AND Deck Editor Item Buttons
 	public void CollectionButtonDown() {
 		//Button Press Setup
-		int a = (collectionButton + 1);
-		if ((a * 5) >= collection.Count && a >= (collection.Count / 5)) {
+		int nextPage = (collectionButton + 1);
+		if ((nextPage * 5) >= collection.Count && nextPage >= (collection.Count / 5)) {
 			collectionButton = collectionButton;
 		} else {
 			collectionButton = collectionButton + 1;
@@ -480,8 +480,8 @@ public class Collection : MonoBehaviour {
 	}
 	public void HexCollectionButtonDown() {
 		//Button Press Setup
-		int a = (hexCollectionButton + 1);
-		if ((a * 5) >= hexCollection.Count && a >= (hexCollection.Count / 5)) {
+		int nextPage = (hexCollectionButton + 1);
+		if ((nextPage * 5) >= hexCollection.Count && nextPage >= (hexCollection.Count / 5)) {
 			hexCollectionButton = hexCollectionButton;
 		} else {
 			hexCollectionButton = hexCollectionButton + 1;
