@@ -680,12 +680,12 @@ public class Collection : MonoBehaviour {
 				slot1Fuel.text = card1.fuelCost.ToString ();
 				slot1Name.text = card1.cardName;
 				//number of cards in deck
-				int k = 0;
+				int quantity = 0;
 				foreach (int y in deck.deck)
 				{
 					if (y == card1.cardIndex) {
-						k = k + 1;
-						slot1Quantity.text = k.ToString ();
+						quantity = quantity + 1;
+						slot1Quantity.text = quantity.ToString ();
 					}
 				}
 				cardDestroy.Add (card1);
@@ -704,12 +704,12 @@ public class Collection : MonoBehaviour {
 				slot2Fuel.text = card2.fuelCost.ToString ();
 				slot2Name.text = card2.cardName;
 				//number of cards in deck
-				int j = 0;
+				int quantity = 0;
 				foreach (int y in deck.deck)
 				{
 					if (y == card2.cardIndex) {
-						j = j + 1;
-						slot2Quantity.text = j.ToString ();
+						quantity = quantity + 1;
+						slot2Quantity.text = quantity.ToString ();
 					}
 				}
 				cardDestroy.Add (card2);
@@ -728,12 +728,12 @@ public class Collection : MonoBehaviour {
 				slot3Fuel.text = card3.fuelCost.ToString ();
 				slot3Name.text = card3.cardName;
 				//number of cards in deck
-				int l = 0;
+				int quantity = 0;
 				foreach (int y in deck.deck)
 				{
 					if (y == card3.cardIndex) {
-						l = l + 1;
-						slot3Quantity.text = l.ToString ();
+						quantity = quantity + 1;
+						slot3Quantity.text = quantity.ToString ();
 					}
 				}
 				cardDestroy.Add (card3);
@@ -752,12 +752,12 @@ public class Collection : MonoBehaviour {
 				slot4Fuel.text = card4.fuelCost.ToString ();
 				slot4Name.text = card4.cardName;
 				//number of cards in deck
-				int l = 0;
+				int quantity = 0;
 				foreach (int y in deck.deck)
 				{
 					if (y == card4.cardIndex) {
-						l = l + 1;
-						slot4Quantity.text = l.ToString ();
+						quantity = quantity + 1;
+						slot4Quantity.text = quantity.ToString ();
 					}
 				}
 				cardDestroy.Add (card4);
@@ -776,12 +776,12 @@ public class Collection : MonoBehaviour {
 				slot5Fuel.text = card5.fuelCost.ToString ();
 				slot5Name.text = card5.cardName;
 				//number of cards in deck
-				int l = 0;
+				int quantity = 0;
 				foreach (int y in deck.deck)
 				{
 					if (y == card5.cardIndex) {
-						l = l + 1;
-						slot5Quantity.text = l.ToString ();
+						quantity = quantity + 1;
+						slot5Quantity.text = quantity.ToString ();
 					}
 				}
 				cardDestroy.Add (card5);
