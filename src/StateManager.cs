@@ -333,97 +333,78 @@ public class StateManager : NetworkBehaviour
         // 18 falls through to 0. For example, Tile 12 returns 12 and Tile 19 returns 0.
         if (tileName == "Tile 1")
         {
-            int p = 1;
-            return p;
+            return 1;
         }
         if (tileName == "Tile 2")
         {
-            int p = 2;
-            return p;
+            return 2;
         }
         if (tileName == "Tile 3")
         {
-            int p = 3;
-            return p;
+            return 3;
         }
         if (tileName == "Tile 4")
         {
-            int p = 4;
-            return p;
+            return 4;
         }
         if (tileName == "Tile 5")
         {
-            int p = 5;
-            return p;
+            return 5;
         }
         if (tileName == "Tile 6")
         {
-            int p = 6;
-            return p;
+            return 6;
         }
         if (tileName == "Tile 7")
         {
-            int p = 7;
-            return p;
+            return 7;
         }
         if (tileName == "Tile 8")
         {
-            int p = 8;
-            return p;
+            return 8;
         }
         if (tileName == "Tile 9")
         {
-            int p = 9;
-            return p;
+            return 9;
         }
         if (tileName == "Tile 10")
         {
-            int p = 10;
-            return p;
+            return 10;
         }
         if (tileName == "Tile 11")
         {
-            int p = 11;
-            return p;
+            return 11;
         }
         if (tileName == "Tile 12")
         {
-            int p = 12;
-            return p;
+            return 12;
         }
         if (tileName == "Tile 13")
         {
-            int p = 13;
-            return p;
+            return 13;
         }
         if (tileName == "Tile 14")
         {
-            int p = 14;
-            return p;
+            return 14;
         }
         if (tileName == "Tile 15")
         {
-            int p = 15;
-            return p;
+            return 15;
         }
         if (tileName == "Tile 16")
         {
-            int p = 16;
-            return p;
+            return 16;
         }
         if (tileName == "Tile 17")
         {
-            int p = 17;
-            return p;
+            return 17;
         }
         if (tileName == "Tile 18")
         {
-            int p = 18;
-            return p;
+            return 18;
         }
         // 0 is the only result outside 1 to 18.
-        int error = 0;
-        return error;
+        return 0;
     }
 
     private void UNetVersion()
