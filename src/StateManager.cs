@@ -161,14 +161,12 @@ public class StateManager : NetworkBehaviour
             // Writing through Networkp1Output instead of p1Output goes through SetSyncVar with
             // dirty bit 1, so the value is included in the next OnSerialize; a direct field write
             // would skip the dirty bit.
-            string t = (p1.playerPosition);
-            Networkp1Output = StringCompressor(t);
+            Networkp1Output = StringCompressor(p1.playerPosition);
         }
 
         if (player2 != null)
         {
-            string t = (p2.playerPosition);
-            Networkp2Output = StringCompressor(t);
+            Networkp2Output = StringCompressor(p2.playerPosition);
         }
     }
 
