@@ -579,24 +579,24 @@ public class StateManager : NetworkBehaviour
         }
         // Reads the mask first, then only the fields whose bits are set, in the same bit order
         // OnSerialize uses; with mask 0 nothing more is read.
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 1) != 0)
+        int dirtyBits = (int)reader.ReadPackedUInt32();
+        if ((dirtyBits & 1) != 0)
         {
             p1Output = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 2) != 0)
+        if ((dirtyBits & 2) != 0)
         {
             p2Output = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 4) != 0)
+        if ((dirtyBits & 4) != 0)
         {
             player1created = reader.ReadBoolean();
         }
-        if ((num & 8) != 0)
+        if ((dirtyBits & 8) != 0)
         {
             player2created = reader.ReadBoolean();
         }
-        if ((num & 16) != 0)
+        if ((dirtyBits & 16) != 0)
         {
             roundNumber = (int)reader.ReadPackedUInt32();
         }
