@@ -11,8 +11,6 @@ public class TouchControls : MonoBehaviour {
     public Draw draw;
     public InGameOptions options;
 
-    static Dictionary<string, int> fc;
-
     //Start Functions
 	void Start () {
         if (Data.data.touchMode == "Pad") {
