@@ -171,13 +171,13 @@ public class Draw : MonoBehaviour {
         if (turnBar != null) {
             if (!turnBar.gamePaused) {
                 if (hand.Count > 0) {
-                    Card damageNum = handSlot1.AddComponent<Card>();
-                    damageNum.cardIndex = hand[0];
-                    damageNum.CardIndex(hand[0]);
+                    Card nextCard = handSlot1.AddComponent<Card>();
+                    nextCard.cardIndex = hand[0];
+                    nextCard.CardIndex(hand[0]);
                     
-                    cardArt.overrideSprite = damageNum.cardArt;
-                    handDamageNumber.text = damageNum.damage.ToString();
-                    Destroy(damageNum);
+                    cardArt.overrideSprite = nextCard.cardArt;
+                    handDamageNumber.text = nextCard.damage.ToString();
+                    Destroy(nextCard);
                 }
 
                 else if (hand.Count == 0) {
