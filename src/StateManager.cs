@@ -161,14 +161,12 @@ public class StateManager : NetworkBehaviour
             // Writing through Networkp1Output instead of p1Output goes through SetSyncVar with
             // dirty bit 1, so the value is included in the next OnSerialize; a direct field write
             // would skip the dirty bit.
-            string t = (p1.playerPosition);
-            Networkp1Output = StringCompressor(t);
+            Networkp1Output = StringCompressor(p1.playerPosition);
         }
 
         if (player2 != null)
         {
-            string t = (p2.playerPosition);
-            Networkp2Output = StringCompressor(t);
+            Networkp2Output = StringCompressor(p2.playerPosition);
         }
     }
 
@@ -333,97 +331,78 @@ public class StateManager : NetworkBehaviour
         // 18 falls through to 0. For example, Tile 12 returns 12 and Tile 19 returns 0.
         if (tileName == "Tile 1")
         {
-            int p = 1;
-            return p;
+            return 1;
         }
         if (tileName == "Tile 2")
         {
-            int p = 2;
-            return p;
+            return 2;
         }
         if (tileName == "Tile 3")
         {
-            int p = 3;
-            return p;
+            return 3;
         }
         if (tileName == "Tile 4")
         {
-            int p = 4;
-            return p;
+            return 4;
         }
         if (tileName == "Tile 5")
         {
-            int p = 5;
-            return p;
+            return 5;
         }
         if (tileName == "Tile 6")
         {
-            int p = 6;
-            return p;
+            return 6;
         }
         if (tileName == "Tile 7")
         {
-            int p = 7;
-            return p;
+            return 7;
         }
         if (tileName == "Tile 8")
         {
-            int p = 8;
-            return p;
+            return 8;
         }
         if (tileName == "Tile 9")
         {
-            int p = 9;
-            return p;
+            return 9;
         }
         if (tileName == "Tile 10")
         {
-            int p = 10;
-            return p;
+            return 10;
         }
         if (tileName == "Tile 11")
         {
-            int p = 11;
-            return p;
+            return 11;
         }
         if (tileName == "Tile 12")
         {
-            int p = 12;
-            return p;
+            return 12;
         }
         if (tileName == "Tile 13")
         {
-            int p = 13;
-            return p;
+            return 13;
         }
         if (tileName == "Tile 14")
         {
-            int p = 14;
-            return p;
+            return 14;
         }
         if (tileName == "Tile 15")
         {
-            int p = 15;
-            return p;
+            return 15;
         }
         if (tileName == "Tile 16")
         {
-            int p = 16;
-            return p;
+            return 16;
         }
         if (tileName == "Tile 17")
         {
-            int p = 17;
-            return p;
+            return 17;
         }
         if (tileName == "Tile 18")
         {
-            int p = 18;
-            return p;
+            return 18;
         }
         // 0 is the only result outside 1 to 18.
-        int error = 0;
-        return error;
+        return 0;
     }
 
     private void UNetVersion()
@@ -600,24 +579,24 @@ public class StateManager : NetworkBehaviour
         }
         // Reads the mask first, then only the fields whose bits are set, in the same bit order
         // OnSerialize uses; with mask 0 nothing more is read.
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 1) != 0)
+        int dirtyBits = (int)reader.ReadPackedUInt32();
+        if ((dirtyBits & 1) != 0)
         {
             p1Output = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 2) != 0)
+        if ((dirtyBits & 2) != 0)
         {
             p2Output = (int)reader.ReadPackedUInt32();
         }
-        if ((num & 4) != 0)
+        if ((dirtyBits & 4) != 0)
         {
             player1created = reader.ReadBoolean();
         }
-        if ((num & 8) != 0)
+        if ((dirtyBits & 8) != 0)
         {
             player2created = reader.ReadBoolean();
         }
-        if ((num & 16) != 0)
+        if ((dirtyBits & 16) != 0)
         {
             roundNumber = (int)reader.ReadPackedUInt32();
         }
