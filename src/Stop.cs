@@ -21,14 +21,14 @@ public class Stop : MonoBehaviour {
 	public void StopMP () {
 		if (networkStateText.text != "DISCONNECTED") {
 			Destroy(GameObject.Find("Network"));
-			network = (null);
+			network = null;
 			Debug.Log("Stop");
 			CreateMP();
 		}
 	}
 
 	public void CreateMP () {
-		network = (Instantiate(Resources.Load("Prefabs/Network"), new Vector3(0f, 1000f, 0f), Quaternion.identity) as GameObject);
+		network = Instantiate(Resources.Load("Prefabs/Network"), new Vector3(0f, 1000f, 0f), Quaternion.identity) as GameObject;
 		network.gameObject.name = "Network";
 		if (GameObject.Find("Network") == null) {
 			CreateMP();
