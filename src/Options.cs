@@ -71,7 +71,7 @@ public class Options : MonoBehaviour
             regionText.text = "Automatic";
 
         // Set Toggle Positions
-        networkToggle.isOn = Data.data.networkToggle; ;
+        networkToggle.isOn = Data.data.networkToggle;
         pingToggle.isOn = Data.data.pingToggle;
 
         // Set Touch Buttons
