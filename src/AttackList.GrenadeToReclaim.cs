@@ -13,7 +13,7 @@ public partial class AttackList : NetworkBehaviour {
 		//parent object
 		hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 44, 0), Quaternion.identity) as GameObject;
 		hitBox.transform.parent = GameObject.Find(playerName).transform;
-		Transform b = hitBox.transform;
+		Transform shell = hitBox.transform;
 		hitBoxScript = hitBox.GetComponent<HitBox> ();
 		hitBoxScript.reactable = false;
 		hitBoxScript.lobbed = true;
@@ -33,7 +33,7 @@ public partial class AttackList : NetworkBehaviour {
 
 		for (int i = 1; i < 6; i++) {
 			hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
-			hitBox.transform.parent = b;
+			hitBox.transform.parent = shell;
 			hitBoxScript = hitBox.GetComponent<HitBox> ();
 			hitBoxScript.reactable = false;
 			hitBoxScript.HitBoxDecay (1f);
@@ -76,7 +76,7 @@ public partial class AttackList : NetworkBehaviour {
 
 		hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 44, 0), Quaternion.identity) as GameObject;
 		hitBox.transform.parent = GameObject.Find(playerName).transform;
-		Transform b = hitBox.transform;
+		Transform shell = hitBox.transform;
 		
 		hitBoxScript = hitBox.GetComponent<HitBox> ();
 		hitBoxScript.reactable = false;
@@ -98,7 +98,7 @@ public partial class AttackList : NetworkBehaviour {
 
 		for (int i = 1; i < 6; i++) {
 			hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
-			hitBox.transform.parent = b;
+			hitBox.transform.parent = shell;
 			hitBoxScript = hitBox.GetComponent<HitBox> ();
 			hitBoxScript.reactable = false;
 			hitBoxScript.HitBoxDecay (1f);
@@ -308,7 +308,7 @@ public partial class AttackList : NetworkBehaviour {
 		
 		hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 44, 0), Quaternion.identity) as GameObject;
 		hitBox.transform.parent = GameObject.Find(playerName).transform;
-		Transform b = hitBox.transform;
+		Transform shell = hitBox.transform;
 		hitBoxScript = hitBox.GetComponent<HitBox> ();
 		hitBoxScript.reactable = false;
 		hitBoxScript.lobbed = true;
@@ -328,7 +328,7 @@ public partial class AttackList : NetworkBehaviour {
 		
 		for (int i = 1; i < 6; i++) {
 			hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
-			hitBox.transform.parent = b;
+			hitBox.transform.parent = shell;
 			hitBoxScript = hitBox.GetComponent<HitBox> ();
 			hitBoxScript.reactable = false;
 			hitBoxScript.HitBoxDecay (1f);
@@ -369,7 +369,7 @@ public partial class AttackList : NetworkBehaviour {
 		
 		hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 44, 0), Quaternion.identity) as GameObject;
 		hitBox.transform.parent = GameObject.Find(playerName).transform;
-		Transform b = hitBox.transform;
+		Transform shell = hitBox.transform;
 		hitBoxScript = hitBox.GetComponent<HitBox> ();
 		hitBoxScript.reactable = false;
 		hitBoxScript.lobbed = true;
@@ -389,7 +389,7 @@ public partial class AttackList : NetworkBehaviour {
 		
 		for (int i = 1; i < 6; i++) {
 			hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
-			hitBox.transform.parent = b;
+			hitBox.transform.parent = shell;
 			hitBoxScript = hitBox.GetComponent<HitBox> ();
 			hitBoxScript.reactable = false;
 			hitBoxScript.HitBoxDecay (1f);
@@ -502,7 +502,7 @@ public partial class AttackList : NetworkBehaviour {
 			hitBoxScript.earthbreaker = -1;
 		}
 		
-		Transform b = hitBox.transform;
+		Transform shell = hitBox.transform;
 		hitBoxScript.reactable = false;
 		hitBoxScript.lobbed = true;
 		hitBoxScript.oneHit = false;
@@ -524,7 +524,7 @@ public partial class AttackList : NetworkBehaviour {
 		
 		for (int i = 1; i < 7; i++) {
 			hitBox = Instantiate(Resources.Load("Prefabs/HitBox"), new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
-			hitBox.transform.parent = b;
+			hitBox.transform.parent = shell;
 			hitBoxScript = hitBox.GetComponent<HitBox> ();
 			hitBoxScript.reactable = false;
 			hitBoxScript.HitBoxDecay (3f);

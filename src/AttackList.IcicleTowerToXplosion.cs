@@ -294,15 +294,15 @@ public partial class AttackList : NetworkBehaviour {
         var playerPos = player.transform.position.x;
         var playerHeight = player.transform.position.y;
         int i = 1;
-        int playerBool = 0;
+        int dir = 0;
         if(playerNum == 1) {
-            playerBool = 1;
+            dir = 1;
         }
         else if(playerNum == 2) {
-            playerBool = -1;
+            dir = -1;
         }
         else {
-            playerBool = 0;
+            dir = 0;
         }
 
         while(!turnBar.gamePaused && i < 3) {
@@ -314,7 +314,7 @@ public partial class AttackList : NetworkBehaviour {
             hitBoxTransform = hitBox.transform;
             hitBoxTransform.rotation = gameObject.transform.rotation;
             hitBoxCollider = hitBox.GetComponent<BoxCollider2D>();
-            hitBoxTransform.position = new Vector2(playerPos + (53 * i *  playerBool), playerHeight);
+            hitBoxTransform.position = new Vector2(playerPos + (53 * i *  dir), playerHeight);
             if (i== 1) {
                 hitBoxCollider.size = new Vector2(10, 10);
             }
